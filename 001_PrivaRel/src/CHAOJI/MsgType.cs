@@ -1,0 +1,20 @@
+namespace PrivaRel.CHAOJI
+{
+    /// <summary>
+    /// These numeric values match the MsgType enum in the PrivaRel.GB2015p20221219 namespace one
+    /// for one. Change both together.
+    /// </summary>
+    public enum MsgType
+    {
+        Undefine = 0,
+        SeccVersion = 1,
+        EvccVersion = 2,
+        LM = 3,
+        LM_ACK = 4,
+        LM_NACK = 5,
+        LM_EndofACK = 6,
+        RM = 7,
+        RM_ACK = 8,
+        URM = 9
+    }
+}

@@ -1,0 +1,3 @@
+namespace PrivaRel.GB2015p20221219
+{
+}
