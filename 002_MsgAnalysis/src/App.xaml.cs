@@ -63,6 +63,6 @@ namespace MsgAnalysis
         /// Shared parser version used by every asc parse call; changing it affects all later file
         /// parsing.
         /// </summary>
-        public static PrivaRel.GB2015pInterface.VersionType VersionType { get; set; }= PrivaRel.GB2015pInterface.VersionType.Version3;
+        public static PrivaRel.GB2015pInterface.VersionType VersionType { get; set; }= PrivaRel.GB2015pInterface.VersionType.GB2015p20241017;
     }
 }

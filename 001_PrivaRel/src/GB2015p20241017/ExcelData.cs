@@ -393,20 +393,20 @@ namespace PrivaRel.GB2015p20241017
                     // Two-byte fields are passed as their two hex tokens joined in order, e.g.
                     // "12" and "34" become "1234". Any byte-order handling and scaling is left to
                     // TypeHelper.
-                    sb.Append("充电机最高充电输出电压:").Append(TypeHelper.GetVoltageType(arr[1] + arr[2], isFloat: true)).Append("V").Append(",");
-                    sb.Append("充电机最低充电输出电压:").Append(TypeHelper.GetVoltageType(arr[3] + arr[4], isFloat: true)).Append("V").Append(",");
-                    sb.Append("充电机最大充电输出电流:").Append(TypeHelper.GetCurrentType(arr[5] + arr[6], isFloat: true)).Append("A").Append(",");
-                    sb.Append("充电机最小充电输出电流:").Append(TypeHelper.GetCurrentType(arr[7] + arr[8], isFloat: true)).Append("A").Append(",");
+                    sb.Append("充电机最高充电输出电压:").Append(TypeHelper.GetVoltageType(arr[1] + arr[2], true)).Append("V").Append(",");
+                    sb.Append("充电机最低充电输出电压:").Append(TypeHelper.GetVoltageType(arr[3] + arr[4], true)).Append("V").Append(",");
+                    sb.Append("充电机最大充电输出电流:").Append(TypeHelper.GetCurrentType(arr[5] + arr[6], true)).Append("A").Append(",");
+                    sb.Append("充电机最小充电输出电流:").Append(TypeHelper.GetCurrentType(arr[7] + arr[8], true)).Append("A").Append(",");
                     sb.Append("充电机支持重新启动次数:").Append(TypeHelper.GetRestartNumType(arr[9])).Append(",");
                     break;
                 case PgiType.C2:
                     sb.Append("PGI:").Append(pgi).Append(",");
                     // C2 needs at least 14 tokens; token 13 holds the restart count.
-                    sb.Append("车辆最大允许充电电流:").Append(TypeHelper.GetCurrentType(arr[1] + arr[2], isFloat: true)).Append("A").Append(",");
-                    sb.Append("车辆最高允许充电总电压:").Append(TypeHelper.GetVoltageType(arr[3] + arr[4], isFloat: true)).Append("V").Append(",");
-                    sb.Append("车辆最高允许输入总能量:").Append(TypeHelper.GetCapacityType(arr[5] + arr[6], isFloat: true)).Append("kWh").Append(",");
-                    sb.Append("荷电状态:").Append(TypeHelper.GetSOCType(arr[7] + arr[8], isFloat: true)).Append("%").Append(",");
-                    sb.Append("动力蓄电池最小并联单元最高允许电压:").Append(TypeHelper.GetVoltageType2(arr[9] + arr[10], isFloat: true)).Append("V").Append(",");
+                    sb.Append("车辆最大允许充电电流:").Append(TypeHelper.GetCurrentType(arr[1] + arr[2], true)).Append("A").Append(",");
+                    sb.Append("车辆最高允许充电总电压:").Append(TypeHelper.GetVoltageType(arr[3] + arr[4], true)).Append("V").Append(",");
+                    sb.Append("车辆最高允许输入总能量:").Append(TypeHelper.GetCapacityType(arr[5] + arr[6], true)).Append("kWh").Append(",");
+                    sb.Append("荷电状态:").Append(TypeHelper.GetSOCType(arr[7] + arr[8], true)).Append("%").Append(",");
+                    sb.Append("动力蓄电池最小并联单元最高允许电压:").Append(TypeHelper.GetVoltageType2(arr[9] + arr[10], true)).Append("V").Append(",");
                     sb.Append("动力蓄电池单体最高允许温度:").Append(TypeHelper.GetTempType(arr[11])).Append(",");
                     sb.Append("电池类型:").Append(TypeHelper.GetBatteryType(arr[12])).Append(",");
                     sb.Append("车辆支持重新启动次数:").Append(TypeHelper.GetRestartNumType(arr[13])).Append(",");
@@ -415,36 +415,36 @@ namespace PrivaRel.GB2015p20241017
                     sb.Append("PGI:").Append(pgi).Append(",");
                     // C3 lists four charging limits, then four discharging limits, then the
                     // restart count at token 17, so the data needs at least 18 tokens.
-                    sb.Append("充电机最高充电输出电压值:").Append(TypeHelper.GetVoltageType(arr[1] + arr[2], isFloat: true)).Append("V").Append(",");
-                    sb.Append("充电机最低充电输出电压值:").Append(TypeHelper.GetVoltageType(arr[3] + arr[4], isFloat: true)).Append("V").Append(",");
-                    sb.Append("充电机最大充电输出电流值:").Append(TypeHelper.GetCurrentType(arr[5] + arr[6], isFloat: true)).Append("A").Append(",");
-                    sb.Append("充电机最小充电输出电流值:").Append(TypeHelper.GetCurrentType(arr[7] + arr[8], isFloat: true)).Append("A").Append(",");
+                    sb.Append("充电机最高充电输出电压值:").Append(TypeHelper.GetVoltageType(arr[1] + arr[2], true)).Append("V").Append(",");
+                    sb.Append("充电机最低充电输出电压值:").Append(TypeHelper.GetVoltageType(arr[3] + arr[4], true)).Append("V").Append(",");
+                    sb.Append("充电机最大充电输出电流值:").Append(TypeHelper.GetCurrentType(arr[5] + arr[6], true)).Append("A").Append(",");
+                    sb.Append("充电机最小充电输出电流值:").Append(TypeHelper.GetCurrentType(arr[7] + arr[8], true)).Append("A").Append(",");
 
-                    sb.Append("充电机最高允许放电电压值:").Append(TypeHelper.GetVoltageType(arr[9] + arr[10], isFloat: true)).Append("V").Append(",");
-                    sb.Append("充电机最低允许放电电压值:").Append(TypeHelper.GetVoltageType(arr[11] + arr[12], isFloat: true)).Append("V").Append(",");
-                    sb.Append("充电机最大允许放电电流值:").Append(TypeHelper.GetCurrentType(arr[13] + arr[14], isFloat: true)).Append("A").Append(",");
-                    sb.Append("充电机最小允许放电电流值:").Append(TypeHelper.GetCurrentType(arr[15] + arr[16], isFloat: true)).Append("A").Append(",");
+                    sb.Append("充电机最高允许放电电压值:").Append(TypeHelper.GetVoltageType(arr[9] + arr[10], true)).Append("V").Append(",");
+                    sb.Append("充电机最低允许放电电压值:").Append(TypeHelper.GetVoltageType(arr[11] + arr[12], true)).Append("V").Append(",");
+                    sb.Append("充电机最大允许放电电流值:").Append(TypeHelper.GetCurrentType(arr[13] + arr[14], true)).Append("A").Append(",");
+                    sb.Append("充电机最小允许放电电流值:").Append(TypeHelper.GetCurrentType(arr[15] + arr[16], true)).Append("A").Append(",");
 
                     sb.Append("充电机支持重新启动次数:").Append(TypeHelper.GetRestartNumType(arr[17])).Append(",");
                     break;
                 case PgiType.C4:
                     sb.Append("PGI:").Append(pgi).Append(",");
                     // C4 covers tokens 1–29 in one layout; the data needs at least 30 tokens.
-                    sb.Append("车辆最大允许充电总电流:").Append(TypeHelper.GetCurrentType(arr[1] + arr[2], isFloat: true)).Append("A").Append(",");
-                    sb.Append("车辆最高允许充电总电压:").Append(TypeHelper.GetVoltageType(arr[3] + arr[4], isFloat: true)).Append("V").Append(",");
-                    sb.Append("车辆最高允许输入总能量:").Append(TypeHelper.GetCapacityType(arr[5] + arr[6], isFloat: true)).Append("kWh").Append(",");
-                    sb.Append("整车动力蓄电池当前荷电状态:").Append(TypeHelper.GetSOCType(arr[7] + arr[8], isFloat: true)).Append("%").Append(",");
+                    sb.Append("车辆最大允许充电总电流:").Append(TypeHelper.GetCurrentType(arr[1] + arr[2], true)).Append("A").Append(",");
+                    sb.Append("车辆最高允许充电总电压:").Append(TypeHelper.GetVoltageType(arr[3] + arr[4], true)).Append("V").Append(",");
+                    sb.Append("车辆最高允许输入总能量:").Append(TypeHelper.GetCapacityType(arr[5] + arr[6], true)).Append("kWh").Append(",");
+                    sb.Append("整车动力蓄电池当前荷电状态:").Append(TypeHelper.GetSOCType(arr[7] + arr[8], true)).Append("%").Append(",");
 
-                    sb.Append("车辆最大允许放电电流:").Append(TypeHelper.GetCurrentType(arr[9] + arr[10], isFloat: true)).Append("A").Append(",");
-                    sb.Append("车辆最小允许放电电流:").Append(TypeHelper.GetCurrentType(arr[11] + arr[12], isFloat: true)).Append("A").Append(",");
-                    sb.Append("车辆最低允许放电电压:").Append(TypeHelper.GetVoltageType(arr[13] + arr[14], isFloat: true)).Append("V").Append(",");
+                    sb.Append("车辆最大允许放电电流:").Append(TypeHelper.GetCurrentType(arr[9] + arr[10], true)).Append("A").Append(",");
+                    sb.Append("车辆最小允许放电电流:").Append(TypeHelper.GetCurrentType(arr[11] + arr[12], true)).Append("A").Append(",");
+                    sb.Append("车辆最低允许放电电压:").Append(TypeHelper.GetVoltageType(arr[13] + arr[14], true)).Append("V").Append(",");
                     sb.Append("动力蓄电池最小并联单元最高允许电压:")
-                        .Append(TypeHelper.GetVoltageType2(arr[15] + arr[16], isFloat: true)).Append("V").Append(",");
+                        .Append(TypeHelper.GetVoltageType2(arr[15] + arr[16], true)).Append("V").Append(",");
                     sb.Append("动力蓄电池最小并联单元最低允许电压:")
-                        .Append(TypeHelper.GetVoltageType2(arr[17] + arr[18], isFloat: true)).Append("V").Append(",");
+                        .Append(TypeHelper.GetVoltageType2(arr[17] + arr[18], true)).Append("V").Append(",");
                     sb.Append("动力蓄电池单体最高允许温度:").Append(TypeHelper.GetTempType(arr[19])).Append(",");
-                    // Cycle counts and driving range are decoded with the flag false, unlike the
-                    // voltage, current, energy and SOC fields, which pass isFloat: true.
+                    // Cycle counts and driving range are decoded with revByte false, unlike the
+                    // voltage, current, energy and SOC fields, which pass true (low byte first).
                     sb.Append("已进行的充放电循环次数:")
                         .Append(TypeHelper.GetCycleIndexType(arr[20] + arr[21], false)).Append("").Append(",");
                     sb.Append("本次充放电可用的剩余充放电循环次数:")
@@ -452,7 +452,7 @@ namespace PrivaRel.GB2015p20241017
                     sb.Append("本次充放电结束期望的剩余续航里程:")
                         .Append(TypeHelper.GetDrivingRangeType(arr[24] + arr[25], false)).Append("km").Append(",");
                     sb.Append("车辆最低允许放电荷电状态:")
-                        .Append(TypeHelper.GetSOCType(arr[26] + arr[27], isFloat: true)).Append("%").Append(",");
+                        .Append(TypeHelper.GetSOCType(arr[26] + arr[27], true)).Append("%").Append(",");
                     sb.Append("电池类型:").Append(TypeHelper.GetBatteryType(arr[28])).Append(",");
                     sb.Append("车辆支持重新启动次数:").Append(TypeHelper.GetRestartNumType(arr[29])).Append(",");
                     break;
@@ -515,7 +515,7 @@ namespace PrivaRel.GB2015p20241017
                     break;
                 case PgiType.E1:
                     sb.Append("PGI:").Append(pgi).Append(",");
-                    sb.Append("充电机输出功率:").Append(TypeHelper.GetPowerType(arr[1] + arr[2], isFloat: true)).Append("kW").Append(",");
+                    sb.Append("充电机输出功率:").Append(TypeHelper.GetPowerType(arr[1] + arr[2], true)).Append("kW").Append(",");
                     sb.Append("充电机输出功率百分比起始时刻编码:").Append(TypeHelper.PowerProIntType(arr[3])).Append(",");
                     sb.Append("充电机输出功率百分比:");
                     // E1 carries 192 one-byte percentage entries starting at token 4, so the data
@@ -532,8 +532,8 @@ namespace PrivaRel.GB2015p20241017
                 case PgiType.E2:
                     sb.Append("PGI:").Append(pgi).Append(",");
                     // Times are two-byte fields in minutes.
-                    sb.Append("车辆期望开始充电时间（分）:").Append(TypeHelper.GetMTime1Type(arr[1] + arr[2], isFloat: true)).Append(",");
-                    sb.Append("车辆期望出发时间（分）:").Append(TypeHelper.GetMTime1Type(arr[3] + arr[4], isFloat: true)).Append(",");
+                    sb.Append("车辆期望开始充电时间（分）:").Append(TypeHelper.GetMTime1Type(arr[1] + arr[2], true)).Append(",");
+                    sb.Append("车辆期望出发时间（分）:").Append(TypeHelper.GetMTime1Type(arr[3] + arr[4], true)).Append(",");
                     break;
                 case PgiType.E3:
                     sb.Append("PGI:").Append(pgi).Append(",");
@@ -566,12 +566,12 @@ namespace PrivaRel.GB2015p20241017
                     break;
                 case PgiType.G3:
                     sb.Append("PGI:").Append(pgi).Append(",");
-                    sb.Append("整车供电电压需求:").Append(TypeHelper.GetVoltageType(arr[1] + arr[2], isFloat: true)).Append("V").Append(",");
-                    sb.Append("整车当前最大供电电流需求:").Append(TypeHelper.GetCurrentType(arr[3] + arr[4], isFloat: true)).Append("A").Append(",");
+                    sb.Append("整车供电电压需求:").Append(TypeHelper.GetVoltageType(arr[1] + arr[2], true)).Append("V").Append(",");
+                    sb.Append("整车当前最大供电电流需求:").Append(TypeHelper.GetCurrentType(arr[3] + arr[4], true)).Append("A").Append(",");
                     break;
                 case PgiType.G4:
                     sb.Append("PGI:").Append(pgi).Append(",");
-                    sb.Append("充电机当前最大输出电流能力:").Append(TypeHelper.GetCurrentType(arr[1] + arr[2], isFloat: true)).Append("A").Append(",");
+                    sb.Append("充电机当前最大输出电流能力:").Append(TypeHelper.GetCurrentType(arr[1] + arr[2], true)).Append("A").Append(",");
                     sb.Append("充电机当前输出能力变化原因:").Append(TypeHelper.GetReasonType(arr[3])).Append(",");
                     break;
                 case PgiType.G5:
@@ -580,8 +580,8 @@ namespace PrivaRel.GB2015p20241017
                     break;
                 case PgiType.G6:
                     sb.Append("PGI:").Append(pgi).Append(",");
-                    sb.Append("充电机当前供电电压测量值:").Append(TypeHelper.GetVoltageType(arr[1] + arr[2], isFloat: true)).Append("V").Append(",");
-                    sb.Append("充电机当前供电电流测量值:").Append(TypeHelper.GetCurrentType(arr[3] + arr[4], isFloat: true)).Append("A").Append(",");
+                    sb.Append("充电机当前供电电压测量值:").Append(TypeHelper.GetVoltageType(arr[1] + arr[2], true)).Append("V").Append(",");
+                    sb.Append("充电机当前供电电流测量值:").Append(TypeHelper.GetCurrentType(arr[3] + arr[4], true)).Append("A").Append(",");
                     break;
                 case PgiType.H1:
                     sb.Append("PGI:").Append(pgi).Append(",");
@@ -590,33 +590,33 @@ namespace PrivaRel.GB2015p20241017
                 case PgiType.H2:
                     sb.Append("PGI:").Append(pgi).Append(",");
                     sb.Append("车辆就绪状态:").Append(TypeHelper.GetReadyType(arr[1])).Append(",");
-                    sb.Append("整车充电系统当前电压:").Append(TypeHelper.GetVoltageType(arr[2] + arr[3], isFloat: true)).Append("V").Append(",");
+                    sb.Append("整车充电系统当前电压:").Append(TypeHelper.GetVoltageType(arr[2] + arr[3], true)).Append("V").Append(",");
                     break;
                 case PgiType.H3:
                     sb.Append("PGI:").Append(pgi).Append(",");
-                    sb.Append("整车充电电压需求:").Append(TypeHelper.GetVoltageType(arr[1] + arr[2], isFloat: true)).Append("V").Append(",");
-                    sb.Append("整车充电电流需求:").Append(TypeHelper.GetCurrentType(arr[3] + arr[4], isFloat: true)).Append("A").Append(",");
+                    sb.Append("整车充电电压需求:").Append(TypeHelper.GetVoltageType(arr[1] + arr[2], true)).Append("V").Append(",");
+                    sb.Append("整车充电电流需求:").Append(TypeHelper.GetCurrentType(arr[3] + arr[4], true)).Append("A").Append(",");
                     sb.Append("车辆期待的充电模式:").Append(TypeHelper.GetChargeModeType(arr[5])).Append(",");
                     break;
                 case PgiType.H4:
                     sb.Append("PGI:").Append(pgi).Append(",");
-                    sb.Append("荷电状态:").Append(TypeHelper.GetSOCType(arr[1] + arr[2], isFloat: true)).Append("%").Append(",");
-                    sb.Append("剩余估算时间（分）:").Append(TypeHelper.GetMTime1Type(arr[3] + arr[4], isFloat: true)).Append(",");
+                    sb.Append("荷电状态:").Append(TypeHelper.GetSOCType(arr[1] + arr[2], true)).Append("%").Append(",");
+                    sb.Append("剩余估算时间（分）:").Append(TypeHelper.GetMTime1Type(arr[3] + arr[4], true)).Append(",");
                     break;
                 case PgiType.H5:
                     sb.Append("PGI:").Append(pgi).Append(",");
-                    sb.Append("充电机当前最大输出电流能力:").Append(TypeHelper.GetCurrentType(arr[1] + arr[2], isFloat: true)).Append("A").Append(",");
+                    sb.Append("充电机当前最大输出电流能力:").Append(TypeHelper.GetCurrentType(arr[1] + arr[2], true)).Append("A").Append(",");
                     sb.Append("输出能力变化原因:").Append(TypeHelper.GetReasonType(arr[3])).Append(",");
                     break;
                 case PgiType.H6:
                     sb.Append("PGI:").Append(pgi).Append(",");
-                    sb.Append("充电机当前输出电压:").Append(TypeHelper.GetVoltageType(arr[1] + arr[2], isFloat: true)).Append("V").Append(",");
-                    sb.Append("充电机当前充电电流:").Append(TypeHelper.GetCurrentType(arr[3] + arr[4], isFloat: true)).Append("A").Append(",");
+                    sb.Append("充电机当前输出电压:").Append(TypeHelper.GetVoltageType(arr[1] + arr[2], true)).Append("V").Append(",");
+                    sb.Append("充电机当前充电电流:").Append(TypeHelper.GetCurrentType(arr[3] + arr[4], true)).Append("A").Append(",");
                     break;
                 case PgiType.H7:
                     sb.Append("PGI:").Append(pgi).Append(",");
-                    sb.Append("动力蓄电池最小并联单元最高电压:").Append(TypeHelper.GetVoltageType2(arr[1] + arr[2], isFloat: true)).Append("V").Append(",");
-                    sb.Append("动力蓄电池最小并联单元最低电压:").Append(TypeHelper.GetVoltageType2(arr[3] + arr[4], isFloat: true)).Append("V").Append(",");
+                    sb.Append("动力蓄电池最小并联单元最高电压:").Append(TypeHelper.GetVoltageType2(arr[1] + arr[2], true)).Append("V").Append(",");
+                    sb.Append("动力蓄电池最小并联单元最低电压:").Append(TypeHelper.GetVoltageType2(arr[3] + arr[4], true)).Append("V").Append(",");
                     sb.Append("动力蓄电池单体最高温度:").Append(TypeHelper.GetTempType(arr[5])).Append(",");
                     sb.Append("动力蓄电池单体最低温度:").Append(TypeHelper.GetTempType(arr[6])).Append(",");
                     break;
@@ -636,46 +636,46 @@ namespace PrivaRel.GB2015p20241017
                 case PgiType.H11:
                     sb.Append("PGI:").Append(pgi).Append(",");
                     sb.Append("车辆就绪状态:").Append(TypeHelper.GetReadyType(arr[1])).Append("").Append(",");
-                    sb.Append("整车充电系统当前电压:").Append(TypeHelper.GetVoltageType(arr[2] + arr[3], isFloat: true)).Append("V").Append(",");
-                    sb.Append("整车当前动力蓄电池总能量:").Append(TypeHelper.GetCapacityType(arr[4] + arr[5], isFloat: true)).Append("kWh").Append(",");
+                    sb.Append("整车充电系统当前电压:").Append(TypeHelper.GetVoltageType(arr[2] + arr[3], true)).Append("V").Append(",");
+                    sb.Append("整车当前动力蓄电池总能量:").Append(TypeHelper.GetCapacityType(arr[4] + arr[5], true)).Append("kWh").Append(",");
                     sb.Append("车辆当前续航里程:").Append(TypeHelper.GetDrivingRangeType(arr[6] + arr[7], false)).Append("km").Append(",");
                     break;
                 case PgiType.H12:
                     sb.Append("PGI:").Append(pgi).Append(",");
-                    sb.Append("充电机当前需求电流:").Append(TypeHelper.GetCurrentType(arr[1] + arr[2], isFloat: true)).Append("A").Append(",");
+                    sb.Append("充电机当前需求电流:").Append(TypeHelper.GetCurrentType(arr[1] + arr[2], true)).Append("A").Append(",");
                     break;
                 case PgiType.H13:
                     sb.Append("PGI:").Append(pgi).Append(",");
-                    sb.Append("车辆当前最大输出电流能力:").Append(TypeHelper.GetCurrentType(arr[1] + arr[2], isFloat: true)).Append("A").Append(",");
+                    sb.Append("车辆当前最大输出电流能力:").Append(TypeHelper.GetCurrentType(arr[1] + arr[2], true)).Append("A").Append(",");
                     sb.Append("车辆输出能力变化的原因:").Append(TypeHelper.GetEVReasonType(arr[3])).Append(",");
                     break;
                 case PgiType.H14:
                     sb.Append("PGI:").Append(pgi).Append(",");
-                    sb.Append("整车充电电压需求:").Append(TypeHelper.GetVoltageType(arr[1] + arr[2], isFloat: true)).Append("V").Append(",");
-                    sb.Append("整车充电电流需求:").Append(TypeHelper.GetCurrentType(arr[3] + arr[4], isFloat: true)).Append("A").Append(",");
+                    sb.Append("整车充电电压需求:").Append(TypeHelper.GetVoltageType(arr[1] + arr[2], true)).Append("V").Append(",");
+                    sb.Append("整车充电电流需求:").Append(TypeHelper.GetCurrentType(arr[3] + arr[4], true)).Append("A").Append(",");
                     sb.Append("车辆期待的充电模式:").Append(TypeHelper.GetChargeModeType(arr[5])).Append("").Append(",");
                     break;
                 case PgiType.H15:
                     sb.Append("PGI:").Append(pgi).Append(",");
-                    sb.Append("充电机当前最大输出电流能力:").Append(TypeHelper.GetCurrentType(arr[1] + arr[2], isFloat: true)).Append("A").Append(",");
+                    sb.Append("充电机当前最大输出电流能力:").Append(TypeHelper.GetCurrentType(arr[1] + arr[2], true)).Append("A").Append(",");
                     sb.Append("充电机当前输出能力变化原因:").Append(TypeHelper.GetReasonType(arr[3])).Append(",");
                     break;
                 case PgiType.H16:
                     sb.Append("PGI:").Append(pgi).Append(",");
-                    sb.Append("荷电状态:").Append(TypeHelper.GetSOCType(arr[1] + arr[2], isFloat: true)).Append("%").Append(",");
-                    sb.Append("剩余估算时间（分）:").Append(TypeHelper.GetMTime1Type(arr[3] + arr[4], isFloat: true)).Append(",");
+                    sb.Append("荷电状态:").Append(TypeHelper.GetSOCType(arr[1] + arr[2], true)).Append("%").Append(",");
+                    sb.Append("剩余估算时间（分）:").Append(TypeHelper.GetMTime1Type(arr[3] + arr[4], true)).Append(",");
                     sb.Append("车辆当前续航里程:").Append(TypeHelper.GetDrivingRangeType(arr[5] + arr[6], false)).Append("km").Append(",");
                     break;
                 case PgiType.H17:
                     sb.Append("PGI:").Append(pgi).Append(",");
-                    sb.Append("充电机当前输出电压:").Append(TypeHelper.GetVoltageType(arr[1] + arr[2], isFloat: true)).Append("V").Append(",");
-                    sb.Append("充电机当前充电电流:").Append(TypeHelper.GetCurrentType(arr[3] + arr[4], isFloat: true)).Append("A").Append(",");
-                    sb.Append("充电机当前放电电流:").Append(TypeHelper.GetCurrentType(arr[5] + arr[6], isFloat: true)).Append("A").Append(",");
+                    sb.Append("充电机当前输出电压:").Append(TypeHelper.GetVoltageType(arr[1] + arr[2], true)).Append("V").Append(",");
+                    sb.Append("充电机当前充电电流:").Append(TypeHelper.GetCurrentType(arr[3] + arr[4], true)).Append("A").Append(",");
+                    sb.Append("充电机当前放电电流:").Append(TypeHelper.GetCurrentType(arr[5] + arr[6], true)).Append("A").Append(",");
                     break;
                 case PgiType.H18:
                     sb.Append("PGI:").Append(pgi).Append(",");
-                    sb.Append("动力蓄电池最小并联单元最高电压:").Append(TypeHelper.GetVoltageType2(arr[1] + arr[2], isFloat: true)).Append("V").Append(",");
-                    sb.Append("动力蓄电池最小并联单元最低电压:").Append(TypeHelper.GetVoltageType2(arr[3] + arr[4], isFloat: true)).Append("V").Append(",");
+                    sb.Append("动力蓄电池最小并联单元最高电压:").Append(TypeHelper.GetVoltageType2(arr[1] + arr[2], true)).Append("V").Append(",");
+                    sb.Append("动力蓄电池最小并联单元最低电压:").Append(TypeHelper.GetVoltageType2(arr[3] + arr[4], true)).Append("V").Append(",");
                     sb.Append("动力蓄电池单体最高度温度:").Append(TypeHelper.GetTempType(arr[5])).Append(",");
                     sb.Append("动力蓄电池单体最低温度:").Append(TypeHelper.GetTempType(arr[6])).Append(",");
                     break;
@@ -697,12 +697,12 @@ namespace PrivaRel.GB2015p20241017
                     break;
                 case PgiType.I3:
                     sb.Append("PGI:").Append(pgi).Append(",");
-                    sb.Append("本次总充电能量:").Append(TypeHelper.GetCapacityType(arr[1] + arr[2], isFloat: true)).Append("kWh").Append(",");
-                    sb.Append("本次总放电能量:").Append(TypeHelper.GetCapacityType(arr[3] + arr[4], isFloat: true)).Append("kWh").Append(",");
+                    sb.Append("本次总充电能量:").Append(TypeHelper.GetCapacityType(arr[1] + arr[2], true)).Append("kWh").Append(",");
+                    sb.Append("本次总放电能量:").Append(TypeHelper.GetCapacityType(arr[3] + arr[4], true)).Append("kWh").Append(",");
                     break;
                 case PgiType.I4:
                     sb.Append("PGI:").Append(pgi).Append(",");
-                    sb.Append("车辆中止时的荷电状态:").Append(TypeHelper.GetSOCType(arr[1] + arr[2], isFloat: true)).Append("%").Append(",");
+                    sb.Append("车辆中止时的荷电状态:").Append(TypeHelper.GetSOCType(arr[1] + arr[2], true)).Append("%").Append(",");
                     break;
             }
 

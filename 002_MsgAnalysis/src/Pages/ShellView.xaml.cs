@@ -587,19 +587,19 @@ namespace MsgAnalysis.Pages
         {
             if (this.cbxVersion.SelectedIndex == 0)
             {
-                VersionMan.VersionType = VersionType.GBT32960V2015p_3;
+                VersionMan.VersionType = VersionType.GB2015p20221219;
             }
             else if (this.cbxVersion.SelectedIndex == 1)
             {
-                VersionMan.VersionType = VersionType.GBT32960V2015p_3_PCAN28;
+                VersionMan.VersionType = VersionType.GB2015p20230602;
             }
             else if (this.cbxVersion.SelectedIndex == 2)
             {
-                VersionMan.VersionType = VersionType.GBT32960V2015p_3_CA;
+                VersionMan.VersionType = VersionType.GB2015p20231101;
             }
             else if (this.cbxVersion.SelectedIndex == 3)
             {
-                VersionMan.VersionType = VersionType.GBT32960V2015p_3_PCAN28_CA;
+                VersionMan.VersionType = VersionType.GB2015p20241017;
             }
         }
 
