@@ -145,8 +145,8 @@ namespace PrivaRel.CHAOJI
                         if (j > 3 && AscDataRow.IsMatch(line))
                         {
                             AscDataRow row = AscDataRow.Parse(line);
-                            // Keeps only frames whose PS is 0x56 or 0xF4.
-                            if (row.IDinfo.PS == 86 || row.IDinfo.PS == 244)
+                            // Keeps only frames whose PS is 0x56, 0xF4, 0x5F or 0x25.
+                            if (row.IDinfo.PS == 86 || row.IDinfo.PS == 244 || row.IDinfo.PS == 95 || row.IDinfo.PS == 37)
                             {
                                 ExcelData erow = ExcelData.Parse(row);
                                 rows.Add(erow);

@@ -282,13 +282,13 @@ namespace PrivaRel.CHAOJI
                     sb.Append("充电机最大输出电流:").Append(TypeHelper.GetCurrentType(arr[5] + arr[6], true)).Append("A").Append(",");
                     sb.Append("充电机最小输出电流:").Append(TypeHelper.GetCurrentType(arr[7] + arr[8], true)).Append("A").Append(",");
 
-                    sb.Append("充电机最高放电电压:").Append(TypeHelper.GetVoltageType(arr[5] + arr[6], true)).Append("V").Append(",");
-                    sb.Append("充电机最低放电电压:").Append(TypeHelper.GetVoltageType(arr[7] + arr[8], true)).Append("V").Append(",");
-                    sb.Append("充电机最高放电电流:").Append(TypeHelper.GetCurrentType(arr[5] + arr[6], true)).Append("A").Append(",");
-                    sb.Append("充电机最低放电电流:").Append(TypeHelper.GetCurrentType(arr[7] + arr[8], true)).Append("A").Append(",");
+                    sb.Append("充电机最高放电电压:").Append(TypeHelper.GetVoltageType(arr[9] + arr[10], true)).Append("V").Append(",");
+                    sb.Append("充电机最低放电电压:").Append(TypeHelper.GetVoltageType(arr[11] + arr[12], true)).Append("V").Append(",");
+                    sb.Append("充电机最高放电电流:").Append(TypeHelper.GetCurrentType(arr[13] + arr[14], true)).Append("A").Append(",");
+                    sb.Append("充电机最低放电电流:").Append(TypeHelper.GetCurrentType(arr[15] + arr[16], true)).Append("A").Append(",");
 
-                    sb.Append("充电机电流上调最小速率:").Append(TypeHelper.GetChargingRateType(arr[5] + arr[6])).Append("A/s").Append(",");
-                    sb.Append("充电机电流下调最小速率:").Append(TypeHelper.GetChargingRateType(arr[7] + arr[8])).Append("A/s").Append(",");
+                    sb.Append("充电机电流上调最小速率:").Append(TypeHelper.GetChargingRateType(arr[17] + arr[18])).Append("A/s").Append(",");
+                    sb.Append("充电机电流下调最小速率:").Append(TypeHelper.GetChargingRateType(arr[19] + arr[20])).Append("A/s").Append(",");
                     break;
                 case PgiType.CS2:
                     sb.Append("参数组标识:").Append(pgi).Append(",");
@@ -297,9 +297,9 @@ namespace PrivaRel.CHAOJI
                     sb.Append("车辆最高允许输入总能量:").Append(TypeHelper.GetCapacityType(arr[5] + arr[6], true)).Append("kWh").Append(",");
                     sb.Append("荷电状态:").Append(TypeHelper.GetSOCType(arr[7] + arr[8], true)).Append("%").Append(",");
 
-                    sb.Append("车辆最低放电电压:").Append(TypeHelper.GetVoltageType(arr[5] + arr[6], true)).Append("V").Append(",");
-                    sb.Append("车辆最大放电电流:").Append(TypeHelper.GetCurrentType(arr[7] + arr[8], true)).Append("A").Append(",");
-                    sb.Append("车辆最小放电电流:").Append(TypeHelper.GetCurrentType(arr[5] + arr[6], true)).Append("A").Append(",");
+                    sb.Append("车辆最低放电电压:").Append(TypeHelper.GetVoltageType(arr[9] + arr[10], true)).Append("V").Append(",");
+                    sb.Append("车辆最大放电电流:").Append(TypeHelper.GetCurrentType(arr[11] + arr[12], true)).Append("A").Append(",");
+                    sb.Append("车辆最小放电电流:").Append(TypeHelper.GetCurrentType(arr[13] + arr[14], true)).Append("A").Append(",");
                     break;
 
                 case PgiType.JQ1:
@@ -338,9 +338,9 @@ namespace PrivaRel.CHAOJI
                     for (int i = 0; i < 192; i++)
                     {
                         string s = TypeHelper.GetPowerProType(arr[4 + i]);
-                        // Strips trailing zeros and dots, so "50.00" becomes "5". Whole numbers
-                        // that end in zero lose digits.
-                        sb.Append(s.TrimEnd('0', '.')).Append(", ");
+                        // Strips trailing zeros, then a trailing dot, so "50.0" becomes "50" and
+                        // "0.0" becomes "0".
+                        sb.Append(s.TrimEnd('0').TrimEnd('.')).Append(", ");
                     }
                     break;
                 case PgiType.YY2:

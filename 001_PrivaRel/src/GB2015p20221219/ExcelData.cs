@@ -333,9 +333,9 @@ namespace PrivaRel.GB2015p20221219
                     for (int i = 0; i < 48; i++)//充电机输出功率百分比，共48项
                     {
                         string strPowerPro = TypeHelper.GetPowerProType(items[3 + i]);//百分比
-                        // Trailing zeros and dots are trimmed, so "50.0" shows as "5"; callers
-                        // reading this column should know "100" shows as "1".
-                        sb.Append(strPowerPro.TrimEnd('0', '.')).Append(", ");
+                        // Trailing zeros, then a trailing dot, are trimmed, so "50.0" shows as "50"
+                        // and "12.5" stays "12.5".
+                        sb.Append(strPowerPro.TrimEnd('0').TrimEnd('.')).Append(", ");
                     }
                     break;
                 case PgiType.E2:
@@ -419,29 +419,29 @@ namespace PrivaRel.GB2015p20221219
                         .Append(TypeHelper.GetCurrentType(items[1] + items[2],true)).Append("A").Append(",");
                     sb.Append("输出能力变化原因:").Append(TypeHelper.GetReasonType(items[3])).Append(",");
                     break;
-                case PgiType.H6:
+                case PgiType.H7:
                     sb.Append("PGI:").Append(hexPGI).Append(",");
                     sb.Append("充电机就绪状态:").Append(TypeHelper.GetReadyType(items[1])).Append(",");
                     sb.Append("能量传输方向:").Append(TypeHelper.GetPowerDirection(items[2])).Append(",");
                     break;
-                case PgiType.H7:
+                case PgiType.H8:
                     sb.Append("PGI:").Append(hexPGI).Append(",");
                     sb.Append("车辆就绪状态:").Append(TypeHelper.GetReadyType(items[1])).Append(",");
                     sb.Append("电压:")
                         .Append(TypeHelper.GetVoltageType(items[2] + items[3],true)).Append("V").Append(",");
                     break;
-                case PgiType.H8:
+                case PgiType.H9:
                     sb.Append("PGI:").Append(hexPGI).Append(",");
                     sb.Append("电流:")
                         .Append(TypeHelper.GetCurrentType(items[1] + items[2],true)).Append("A").Append(",");
                     break;
-                case PgiType.H9:
+                case PgiType.H10:
                     sb.Append("PGI:").Append(hexPGI).Append(",");
                     sb.Append("电流:")
                         .Append(TypeHelper.GetCurrentType(items[1] + items[2],true)).Append("A").Append(",");
                     sb.Append("车辆输出变化原因:").Append(TypeHelper.GetEVReasonType(items[3])).Append(",");
                     break;
-                case PgiType.H10:
+                case PgiType.H11:
                     sb.Append("PGI:").Append(hexPGI).Append(",");
                     sb.Append("电压:")
                         .Append(TypeHelper.GetVoltageType(items[1] + items[2], true)).Append("V").Append(",");
@@ -450,14 +450,14 @@ namespace PrivaRel.GB2015p20221219
                     sb.Append("充电模式:")
                         .Append(TypeHelper.GetChargeModeType(items[5])).Append(",");
                     break;
-                case PgiType.H11:
+                case PgiType.H12:
                     sb.Append("PGI:").Append(hexPGI).Append(",");
                     sb.Append("电流:")
                         .Append(TypeHelper.GetCurrentType(items[1] + items[2], true)).Append("A").Append(",");
                     sb.Append("输出能力变化原因:").Append(TypeHelper.GetReasonType(items[3])).Append(",");
                     break;
 
-                case PgiType.H12:
+                case PgiType.H13:
                     sb.Append("PGI:").Append(hexPGI).Append(",");
                     sb.Append("荷电状态:")
                         .Append(TypeHelper.GetSOCType(items[1] + items[2], true)).Append(",");
@@ -474,7 +474,7 @@ namespace PrivaRel.GB2015p20221219
                         .Append(TypeHelper.GetVoltageType(items[13] + items[14], true)).Append("V").Append(",");
                     break;
 
-                case PgiType.H13:
+                case PgiType.H14:
                     sb.Append("PGI:").Append(hexPGI).Append(",");
                     sb.Append("当前输出电压:")
                         .Append(TypeHelper.GetVoltageType(items[1] + items[2], true)).Append("V").Append(",");
@@ -483,7 +483,7 @@ namespace PrivaRel.GB2015p20221219
                     sb.Append("当前放电电流:")
                         .Append(TypeHelper.GetCurrentType(items[5] + items[6], true)).Append("A").Append(",");
                     break;
-                case PgiType.H14:
+                case PgiType.H6:
                     sb.Append("PGI:").Append(hexPGI).Append(",");
                     sb.Append("充电机当前输出电压:")
                         .Append(TypeHelper.GetVoltageType(items[1] + items[2], true)).Append("V").Append(",");

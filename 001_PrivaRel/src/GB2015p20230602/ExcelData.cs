@@ -385,7 +385,7 @@ namespace PrivaRel.GB2015p20230602
                     sb.Append("车辆最高允许充电总电压:").Append(TypeHelper.GetVoltageType(arr[3] + arr[4], true)).Append("V").Append(",");
                     sb.Append("车辆最高允许输入总能量:").Append(TypeHelper.GetCapacityType(arr[5] + arr[6], true)).Append("kWh").Append(",");
                     sb.Append("荷电状态:").Append(TypeHelper.GetSOCType(arr[7] + arr[8], true)).Append("%").Append(",");
-                    sb.Append("动力蓄电池最小并联单元最高允许电压:").Append(TypeHelper.GetVoltageType(arr[9] + arr[10], true)).Append("V").Append(",");
+                    sb.Append("动力蓄电池最小并联单元最高允许电压:").Append(TypeHelper.GetVoltageType2(arr[9] + arr[10], true)).Append("V").Append(",");
                     sb.Append("动力蓄电池单体最高允许温度:").Append(TypeHelper.GetTempType(arr[11])).Append(",");
                     sb.Append("车辆支持重新启动次数:").Append(TypeHelper.GetRestartNumType(arr[12])).Append(",");
                     break;
@@ -494,9 +494,9 @@ namespace PrivaRel.GB2015p20230602
                     for (int i = 0; i < 192; i++)
                     {
                         var pro = TypeHelper.GetPowerProType(arr[4 + i]);
-                        // Trailing zeros and a trailing point are trimmed from each value, so
-                        // "12.50" is shown as "12.5". Entries are separated by ", ".
-                        sb.Append(pro.TrimEnd('0', '.')).Append(", ");
+                        // Trailing zeros, then a trailing point, are trimmed from each value, so
+                        // "10.0" is shown as "10". Entries are separated by ", ".
+                        sb.Append(pro.TrimEnd('0').TrimEnd('.')).Append(", ");
                     }
                     break;
                 case PgiType.E2:

@@ -435,11 +435,11 @@ namespace PrivaRel.GB2015p20231101{public class ExcelData : IExcelData{public As
                     sb.Append("充电机输出功率百分比起始时刻编码:").Append(TypeHelper.PowerProIntType(arr[3])).Append(",");
                     sb.Append("充电机输出功率百分比:");
                     // This message always reads 192 percentage bytes starting at arr[4], so the
-                    // data must contain at least 196 items. Each value has trailing '0' and '.'
-                    // characters removed, so "12.50" is shown as "12.5".
+                    // data must contain at least 196 items. Each value has trailing '0's, then a
+                    // trailing '.', removed, so "10.0" is shown as "10".
                     for (var i = 0; i < 192; i++) {
                         var v = TypeHelper.GetPowerProType(arr[4+i]);
-                        sb.Append(v.TrimEnd('0','.')).Append(", ");
+                        sb.Append(v.TrimEnd('0').TrimEnd('.')).Append(", ");
                     }
                     break;
                 case PgiType.E2:

@@ -524,9 +524,9 @@ namespace PrivaRel.GB2015p20241017
                     for (int i = 0; i < 192; i++)
                     {
                         string strPro = TypeHelper.GetPowerProType(arr[4 + i]);
-                        // Trailing zeros and the decimal point are trimmed from each entry.
+                        // Trailing zeros, then the decimal point, are trimmed from each entry.
                         // Entries are separated by ", " rather than the "," used elsewhere.
-                        sb.Append(strPro.TrimEnd('0', '.')).Append(", ");
+                        sb.Append(strPro.TrimEnd('0').TrimEnd('.')).Append(", ");
                     }
                     break;
                 case PgiType.E2:
