@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using PrivaRel.GB2015pInterface;
 using Xunit;
@@ -26,6 +27,12 @@ namespace PrivaRel.Tests
         {
             return Trace.LongFrames(payload).Select(f => Decode(type, Trace.Line("1834F456x", f))).ToList().Last();
         }
+
+        /// <summary>
+        /// Every VersionType value, one revision namespace each.
+        /// </summary>
+        public static IEnumerable<object[]> Revisions =>
+            Enum.GetValues(typeof(VersionType)).Cast<VersionType>().Select(v => new object[] { v });
 
         [Fact]
         public void ShortMessageFromChargerIsDecoded()
@@ -78,10 +85,7 @@ namespace PrivaRel.Tests
         }
 
         [Theory]
-        [InlineData(VersionType.GB2015p20221219)]
-        [InlineData(VersionType.GB2015p20230602)]
-        [InlineData(VersionType.GB2015p20231101)]
-        [InlineData(VersionType.GB2015p20241017)]
+        [MemberData(nameof(Revisions))]
         public void SecondLongMessageIsReassembledOnItsOwn(VersionType type)
         {
             DecodeLong(type, "21 A0 0F E8 03 E8 03 00 00 03 11 22 33 44 55 66");

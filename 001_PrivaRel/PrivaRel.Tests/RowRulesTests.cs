@@ -9,10 +9,7 @@ namespace PrivaRel.Tests
     public class RowRulesTests
     {
         [Theory]
-        [InlineData(VersionType.GB2015p20221219)]
-        [InlineData(VersionType.GB2015p20230602)]
-        [InlineData(VersionType.GB2015p20231101)]
-        [InlineData(VersionType.GB2015p20241017)]
+        [MemberData(nameof(GB2015plusParseTests.Revisions), MemberType = typeof(GB2015plusParseTests))]
         public void IdentifierIsSplitIntoItsParts(VersionType type)
         {
             IID id = GB2015plusParse.AscDataRowParse(type, Trace.Line("1826F456x", "01 02 03 04 05 06 07 08")).IIDinfo;
@@ -22,10 +19,7 @@ namespace PrivaRel.Tests
         }
 
         [Theory]
-        [InlineData(VersionType.GB2015p20221219)]
-        [InlineData(VersionType.GB2015p20230602)]
-        [InlineData(VersionType.GB2015p20231101)]
-        [InlineData(VersionType.GB2015p20241017)]
+        [MemberData(nameof(GB2015plusParseTests.Revisions), MemberType = typeof(GB2015plusParseTests))]
         public void BothLineFormatsMatchAndOtherLinesDoNot(VersionType type)
         {
             Assert.True(GB2015plusParse.IsMatchAscDataRow(type, Trace.Line("1035F456x", "01 01 01 FF FF FF FF FF")));
@@ -37,10 +31,7 @@ namespace PrivaRel.Tests
         }
 
         [Theory]
-        [InlineData(VersionType.GB2015p20221219)]
-        [InlineData(VersionType.GB2015p20230602)]
-        [InlineData(VersionType.GB2015p20231101)]
-        [InlineData(VersionType.GB2015p20241017)]
+        [MemberData(nameof(GB2015plusParseTests.Revisions), MemberType = typeof(GB2015plusParseTests))]
         public void ControlFrameKindFollowsFirstByte(VersionType type)
         {
             Assert.Equal("LM_ACK", GB2015plusParseTests.Decode(type, Trace.Line("0C3756F4x", "01 02 FF FF FF FF FF FF")).Type);
@@ -51,10 +42,7 @@ namespace PrivaRel.Tests
         }
 
         [Theory]
-        [InlineData(VersionType.GB2015p20221219)]
-        [InlineData(VersionType.GB2015p20230602)]
-        [InlineData(VersionType.GB2015p20231101)]
-        [InlineData(VersionType.GB2015p20241017)]
+        [MemberData(nameof(GB2015plusParseTests.Revisions), MemberType = typeof(GB2015plusParseTests))]
         public void UnknownPgiIsUndefine(VersionType type)
         {
             var row = GB2015plusParseTests.Decode(type, Trace.Line("1035F456x", "FE 01 01 FF FF FF FF FF"));
