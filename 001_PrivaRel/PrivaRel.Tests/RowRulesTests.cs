@@ -48,5 +48,16 @@ namespace PrivaRel.Tests
             var row = GB2015plusParseTests.Decode(type, Trace.Line("1035F456x", "FE 01 01 FF FF FF FF FF"));
             Assert.Equal(("RM", "Undefine", "Undefine", ""), (row.Type, row.Name, row.Kind, row.Comment));
         }
+
+        [Fact]
+        public void UnknownPgiNumberIsUndefine()
+        {
+            Assert.Equal(GB2015p20221219.PgiType.Undefine, GB2015p20221219.PgiHelper.GetPgiType(0xFE));
+            Assert.Equal(GB2015p20230602.PgiType.Undefine, GB2015p20230602.PgiHelper.GetPgiType(0xFE));
+            Assert.Equal(GB2015p20231101.PgiType.Undefine, GB2015p20231101.PgiHelper.GetPgiType(0xFE));
+            Assert.Equal(GB2015p20241017.PgiType.Undefine, GB2015p20241017.PgiHelper.GetPgiType(0xFE));
+            Assert.Equal(CHAOJI.PgiType.Undefine, CHAOJI.PgiHelper.GetPgiType(0xFE));
+            Assert.Equal(GB2015p20230602.PgiType.C4, GB2015p20230602.PgiHelper.GetPgiType(0x24));
+        }
     }
 }

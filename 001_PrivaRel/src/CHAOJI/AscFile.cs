@@ -60,7 +60,7 @@ namespace PrivaRel.CHAOJI
             {
                 if (File.Exists(ascfile))
                 {
-                    StreamReader sr = new StreamReader(ascfile, Encoding.Default);
+                    using StreamReader sr = new StreamReader(ascfile, Encoding.Default);
                     FileInfo fi = new FileInfo(ascfile);
                     long count = fi.Length;
                     long i = 0;

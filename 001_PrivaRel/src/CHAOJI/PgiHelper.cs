@@ -40,8 +40,12 @@ namespace PrivaRel.CHAOJI
         {
             try
             {
-                // With no IsDefined check, a number that names no member comes back as that raw
-                // value cast to PgiType, not as Undefine.
+                // The IsDefined check turns a number that names no member into Undefine, not
+                // that raw value cast to PgiType.
+                if (!Enum.IsDefined(typeof(PgiType), i32PGI))
+                {
+                    return PgiType.Undefine;
+                }
                 return (PgiType)Enum.Parse(typeof(PgiType), Convert.ToString(i32PGI));
             }
             catch

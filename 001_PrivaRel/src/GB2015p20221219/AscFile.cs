@@ -62,7 +62,7 @@ namespace PrivaRel.GB2015p20221219
                     return exList;//文件不存在，返回空列表
                 }
                 // Encoding.Default is the system ANSI code page, not UTF-8.
-                StreamReader reader = new StreamReader(ascfile, System.Text.Encoding.Default);//默认编码格式
+                using StreamReader reader = new StreamReader(ascfile, System.Text.Encoding.Default);//默认编码格式
                 FileInfo fi = new FileInfo(ascfile);
                 double len = fi.Length;//文件字节大小转化
                 int totalWordCnt = 0;

@@ -43,8 +43,10 @@ namespace PrivaRel.GB2015p20221219
         {
             try
             {
-                // Enum.Parse accepts any numeric string, so a number with no member returns that
-                // raw value, not Undefine.
+                // Enum.Parse accepts any numeric string, so a number with no member is turned
+                // into Undefine first.
+                if (!Enum.IsDefined(typeof(PgiType), i32PGI))
+                { return PgiType.Undefine; }
                 return (PgiType)Enum.Parse(typeof(PgiType), i32PGI.ToString());
             }
             catch

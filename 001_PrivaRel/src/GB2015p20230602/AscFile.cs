@@ -46,7 +46,7 @@ namespace PrivaRel.GB2015p20230602
             {
                 if (File.Exists(ascfile))
                 {
-                    StreamReader file = new StreamReader(ascfile, System.Text.Encoding.Default);
+                    using StreamReader file = new StreamReader(ascfile, System.Text.Encoding.Default);
                     FileInfo f = new FileInfo(ascfile);
                     long length = f.Length;
                     int ReadCount = 0;

@@ -40,8 +40,12 @@ namespace PrivaRel.GB2015p20230602
         {
             try
             {
-                // Enum.Parse does not throw for an undefined number, so an unknown value comes
-                // back as an unnamed PgiType rather than Undefine.
+                // Enum.Parse does not throw for an undefined number, so an unknown value is
+                // checked first and comes back as Undefine.
+                if (false == Enum.IsDefined(typeof(PgiType), i32PGI))
+                {
+                    return PgiType.Undefine;
+                }
                 return (PgiType)Enum.Parse(typeof(PgiType), i32PGI.ToString());
             }
             catch

@@ -67,7 +67,7 @@ namespace PrivaRel.GB2015p20231101
                 {
                     // Encoding.Default is the system ANSI code page, so logs in another encoding
                     // may be misread.
-                    StreamReader reader = new StreamReader(ascfile, System.Text.Encoding.Default);
+                    using StreamReader reader = new StreamReader(ascfile, System.Text.Encoding.Default);
                     FileInfo file_info = new FileInfo(ascfile);
                     long file_length = file_info.Length;                  
 
@@ -149,8 +149,8 @@ namespace PrivaRel.GB2015p20231101
 
                     #region 关闭
 
-                    // Reached only on success; an exception skips Close and leaves the file handle
-                    // open.
+                    // Reached only on success; on an exception the using declaration closes the
+                    // file.
                     reader.Close();
                     reader.Dispose();
                     #endregion

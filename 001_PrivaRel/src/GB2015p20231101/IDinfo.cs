@@ -79,8 +79,9 @@ namespace PrivaRel.GB2015p20231101
         public static IDinfo Parse(string id)
         {
 
-            // Shorter IDs are left-padded with zeros to 9 characters, so "18EF56F4" becomes
-            // "018EF56F4" and every field is then read from that padded form.
+            // The trace writes an extended ID with a trailing "x" and no leading zeros, so nine
+            // characters hold eight hex digits; shorter IDs are left-padded, "C38F456x" becomes
+            // "0C38F456x", and every field is then read from that padded form.
             if (id.Length < 9)
             {
                 id = id.PadLeft(9, '0');

@@ -29,8 +29,12 @@ public class PgiHelper
     {
         try
         {
-            // Enum.Parse also accepts numbers with no named member, so this can return a PgiType
-            // value that is not defined.
+            // Enum.Parse also accepts numbers with no named member, so those map to Undefine
+            // here first.
+            if (!Enum.IsDefined(typeof(PgiType), i32PGI))
+            {
+                return PgiType.Undefine;
+            }
             return (PgiType)Enum.Parse(typeof(PgiType), i32PGI.ToString());
         }
         catch

@@ -50,7 +50,7 @@ namespace PrivaRel.GB2015p20241017
                 {
                     return dataList;
                 }
-                StreamReader sr = new StreamReader(ascfile, Encoding.Default);
+                using StreamReader sr = new StreamReader(ascfile, Encoding.Default);
                 FileInfo fi = new FileInfo(ascfile);
                 long FileSize = fi.Length;
                 long offset = 0;

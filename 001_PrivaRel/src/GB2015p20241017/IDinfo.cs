@@ -47,8 +47,9 @@ namespace PrivaRel.GB2015p20241017
         public static IDinfo Parse(string id)
         {
             if (id.Length < 9) {
-                // Left-padding to nine characters lets short identifiers keep their low bytes
-                // aligned; "18EF56F4" becomes "018EF56F4".
+                // Left-padding to nine characters (eight hex digits and the trace's trailing "x")
+                // lets short identifiers keep their low bytes aligned; "C38F456x" becomes
+                // "0C38F456x".
                 id = id.PadLeft(9, '0');
             }
             int PF = GetPF(id);

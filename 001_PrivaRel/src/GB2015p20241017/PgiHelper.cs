@@ -24,8 +24,11 @@ namespace PrivaRel.GB2015p20241017
         public static PgiType GetPgiType(int i32PGI)
         {
             try {
-                // Enum.Parse returns any integer unchecked here, so an unknown number becomes an
-                // unnamed PgiType instead of Undefine.
+                // Enum.Parse would return any integer unchecked, so an unknown number becomes
+                // Undefine here first.
+                if (!Enum.IsDefined(typeof(PgiType), i32PGI)) {
+                    return PgiType.Undefine;
+                }
                 return (PgiType)Enum.Parse(typeof(PgiType), i32PGI.ToString());
             }
             catch {

@@ -72,8 +72,8 @@ namespace MsgAnalysis.Pages
         /// <returns></returns>
         public bool ParseCANoeAscFile(string ascfile, List<IExcelData> lsRowDatas)
         {
-            // Stays true unless a header line fails its check, so a file shorter than the header
-            // still counts as valid.
+            // Stays true unless a header line fails its check or reading stops on an exception, so
+            // a file shorter than the header still counts as valid.
             bool bp = true;
             if (!System.IO.File.Exists(ascfile))
             {
@@ -82,7 +82,7 @@ namespace MsgAnalysis.Pages
 
             try
             {
-                System.IO.StreamReader sr = new System.IO.StreamReader(ascfile, Encoding.Default);
+                using System.IO.StreamReader sr = new System.IO.StreamReader(ascfile, Encoding.Default);
                 System.IO.FileInfo fi = new FileInfo(ascfile);
                 long filelen = fi.Length;
 
@@ -176,7 +176,7 @@ namespace MsgAnalysis.Pages
             }
             catch (Exception e)
             {
-                return bp;
+                return false;
             }
         }
 
@@ -196,7 +196,7 @@ namespace MsgAnalysis.Pages
             }
             try
             {
-                System.IO.StreamReader sr = new StreamReader(ascfile, Encoding.Default);
+                using System.IO.StreamReader sr = new StreamReader(ascfile, Encoding.Default);
                 System.IO.FileInfo fi = new FileInfo(ascfile);
                 long filelen = fi.Length;
                 int dataBeginIndex = 0;
@@ -245,7 +245,7 @@ namespace MsgAnalysis.Pages
             }
             catch (Exception e)
             {
-                return bp;
+                return false;
             }
         }
 
@@ -266,7 +266,7 @@ namespace MsgAnalysis.Pages
             }
             try
             {
-                System.IO.StreamReader sr = new System.IO.StreamReader(ascfile, Encoding.Default);
+                using System.IO.StreamReader sr = new System.IO.StreamReader(ascfile, Encoding.Default);
                 System.IO.FileInfo fi = new FileInfo(ascfile);
                 long filelen = fi.Length;
 
@@ -341,7 +341,7 @@ namespace MsgAnalysis.Pages
             }
             catch (Exception e)
             {
-                return bp;
+                return false;
             }
         }
 
@@ -362,6 +362,7 @@ namespace MsgAnalysis.Pages
                 ls.Add(item.ToString());
             }
 
+            List<string> lsFailFiles = new List<string>();
             Task task = new Task(() =>
             {
                 for (int i = 0; i < ls.Count; i++)
@@ -482,7 +483,7 @@ namespace MsgAnalysis.Pages
                         }
 
                         // An existing file with the same name is overwritten.
-                        FileStream fs = System.IO.File.Create(exportFile);
+                        using FileStream fs = System.IO.File.Create(exportFile);
                         xlsx.Write(fs);
                         fs.Close();
                         fs.Dispose();
@@ -490,6 +491,13 @@ namespace MsgAnalysis.Pages
                     }
                     catch (Exception exception)
                     {
+                        bp = false;
+                    }
+                    // A file that no layout read to its end, or that could not be written, is
+                    // reported at the end.
+                    if (!bp)
+                    {
+                        lsFailFiles.Add(fileName);
                     }
                     // Progress updates run on the UI thread, since the label belongs to it.
                     this.Dispatcher.Invoke(new Action(() =>
@@ -498,10 +506,10 @@ namespace MsgAnalysis.Pages
                     }));
                     System.Threading.Thread.Sleep(10);
                 }
-                // Reported after every file is attempted, whatever each result was.
+                // Reported after every file is attempted; failed files are named.
                 this.Dispatcher.Invoke(new Action(() =>
                 {
-                    MessageBox.Show("导出成功！");
+                    MessageBox.Show(lsFailFiles.Count == 0 ? "导出成功！" : "导出失败：\r\n" + string.Join("\r\n", lsFailFiles));
                 }));
             });
             task.Start();

@@ -736,34 +736,38 @@ namespace MsgAnalysis.Pages
                 switch (tempValue)
                 {
                     // "FileMsg" is the button shown in file mode and switches to live mode.
-                    // "RealMsg" does the reverse. Both discard filter menus and selections from
-                    // the previous source.
+                    // "RealMsg" does the reverse. Both discard filter menus, selections and search
+                    // text from the previous source and point the grid back at AllMsgList.
                     case "FileMsg":
                         {
                             this.spnlFileMsg.Visibility = Visibility.Hidden;
                             this.spnlRealTimeMsg.Visibility = Visibility.Visible;
-                            this.mnuKind.Items.Clear();
-                            this.mnuName.Items.Clear();
-                            this.mnuID.Items.Clear();
-                            this.mnuDir.Items.Clear();
+                            this.mnuKind.Items.Clear(); this.mnuKind.Foreground = Brushes.Black;
+                            this.mnuName.Items.Clear(); this.mnuName.Foreground = Brushes.Black;
+                            this.mnuID.Items.Clear(); this.mnuID.Foreground = Brushes.Black;
+                            this.mnuDir.Items.Clear(); this.mnuDir.Foreground = Brushes.Black;
                             this.lsKindFilter.Clear();
                             this.lsNameFilter.Clear();
                             this.lsIDFilter.Clear();
                             this.lsDirFilter.Clear();
+                            this.txtSerach.Text = "";
+                            Serach();
                             break;
                         }
                     case "RealMsg":
                         {
                             this.spnlRealTimeMsg.Visibility = Visibility.Hidden;
                             this.spnlFileMsg.Visibility = Visibility.Visible;
-                            this.mnuKind.Items.Clear();
-                            this.mnuName.Items.Clear();
-                            this.mnuID.Items.Clear();
-                            this.mnuDir.Items.Clear();
+                            this.mnuKind.Items.Clear(); this.mnuKind.Foreground = Brushes.Black;
+                            this.mnuName.Items.Clear(); this.mnuName.Foreground = Brushes.Black;
+                            this.mnuID.Items.Clear(); this.mnuID.Foreground = Brushes.Black;
+                            this.mnuDir.Items.Clear(); this.mnuDir.Foreground = Brushes.Black;
                             this.lsKindFilter.Clear();
                             this.lsNameFilter.Clear();
                             this.lsIDFilter.Clear();
                             this.lsDirFilter.Clear();
+                            this.txtSerach.Text = "";
+                            Serach();
                             break;
                         }
                     case "MultExport":
@@ -902,7 +906,7 @@ namespace MsgAnalysis.Pages
         public bool ParseTMaster1AscFile(string ascfile)
         {
             bool ret = true;
-            StreamReader sr;
+            StreamReader sr = null;
             try
             {
                 if (!File.Exists(ascfile))
@@ -964,6 +968,7 @@ namespace MsgAnalysis.Pages
             }
             catch (Exception eo)
             {
+                sr?.Dispose();
                 this.tbSelItemsInfo.Text = "loadFileError:" + eo.Message;
                 return ret;
             }
@@ -972,7 +977,7 @@ namespace MsgAnalysis.Pages
         public bool ParseTMaster2AscFile(string ascfile)
         {
             bool ret = true;
-            StreamReader sr;
+            StreamReader sr = null;
             try
             {
                 if (!File.Exists(ascfile))
@@ -1051,6 +1056,7 @@ namespace MsgAnalysis.Pages
             }
             catch (Exception eo)
             {
+                sr?.Dispose();
                 this.tbSelItemsInfo.Text = "loadFileError:" + eo.Message;
                 return ret;
             }
@@ -1060,7 +1066,7 @@ namespace MsgAnalysis.Pages
         public bool ParseCANoeAscFile(string ascfile)
         {
             bool ret = true;
-            StreamReader sr;
+            StreamReader sr = null;
             try
             {
                 if (!File.Exists(ascfile))
@@ -1152,6 +1158,7 @@ namespace MsgAnalysis.Pages
             }
             catch (Exception eo)
             {
+                sr?.Dispose();
                 this.tbSelItemsInfo.Text = "loadFileError:" + eo.Message;
                 return ret;
             }
