@@ -6,7 +6,7 @@ namespace PrivaRel.Example
 {
     /// <summary>
     /// 示例：逐行解析asc文件并打印每一行的Time、Name、Type、Comment
-    /// 用法：dotnet run --project 001_PrivaRel/Example -- &lt;VersionType名称|CHAOJI&gt; &lt;file.asc&gt;
+    /// 用法：dotnet run --project PrivaRel/Example -- &lt;VersionType名称|CHAOJI&gt; &lt;file.asc&gt;
     /// </summary>
     class Program
     {
