@@ -61,26 +61,19 @@ namespace PrivaRel.CHAOJI
                 if (File.Exists(ascfile))
                 {
                     using StreamReader sr = new StreamReader(ascfile, Encoding.Default);
-                    FileInfo fi = new FileInfo(ascfile);
-                    long count = fi.Length;
-                    long i = 0;
-                    int j = 0;
+                    int currentRow = 0;
 
                     string line = null;
-                    LM lmm = new LM();
                     while ((line = sr.ReadLine()) != null)
                     {
                         bool chk = false;
-                        // i adds up character counts of raw lines, without newlines.
-                        i += line.Length;
-
                         line = line.Trim();
 
                         string[] arr = Regex.Split(line, @"\s+");
                         // Lines 0 to 3 must be the header, in order: "date ...", "base hex
                         // timestamps absolute", "internal events logged", "// version ...". The
                         // first mismatch stops reading and returns the rows so far, which is none.
-                        if (j == 0)
+                        if (currentRow == 0)
                         {
                             if (arr.Length >= 3)
                             {
@@ -95,7 +88,7 @@ namespace PrivaRel.CHAOJI
                             }
                         }
 
-                        if (j == 1)
+                        if (currentRow == 1)
                         {
                             if (arr.Length >= 4)
                             {
@@ -110,7 +103,7 @@ namespace PrivaRel.CHAOJI
                             }
                         }
 
-                        if (j == 2)
+                        if (currentRow == 2)
                         {
                             if (arr.Length >= 3)
                             {
@@ -125,7 +118,7 @@ namespace PrivaRel.CHAOJI
                             }
                         }
 
-                        if (j == 3)
+                        if (currentRow == 3)
                         {
                             if (arr.Length >= 3)
                             {
@@ -141,8 +134,8 @@ namespace PrivaRel.CHAOJI
                         }
 
                         // Lines after the header that do not match the data-frame pattern are
-                        // skipped, but they still advance j.
-                        if (j > 3 && AscDataRow.IsMatch(line))
+                        // skipped, but they still advance currentRow.
+                        if (currentRow > 3 && AscDataRow.IsMatch(line))
                         {
                             AscDataRow row = AscDataRow.Parse(line);
                             // Keeps only frames whose PS is 0x56, 0xF4, 0x5F or 0x25.
@@ -153,7 +146,7 @@ namespace PrivaRel.CHAOJI
                             }
                         }
 
-                        j++;
+                        currentRow++;
                     }
                     sr.Close();
                     sr.Dispose();

@@ -57,9 +57,7 @@ namespace PrivaRel.CHAOJI
                 pgiType = PgiHelper.GetPgiTypeByPGI(pgi);
             }
 
-            string name = PgiTypeTitleAttribute.GetName(pgiType);
-
-            return name;
+            return PgiTypeTitleAttribute.GetName(pgiType);
         }
 
         string GetKind(string pgi)
@@ -81,9 +79,7 @@ namespace PrivaRel.CHAOJI
                 pgiType = PgiHelper.GetPgiTypeByPGI(pgi);
             }
 
-            string name = PgiTypeTitleAttribute.GetKind(pgiType);
-
-            return name;
+            return PgiTypeTitleAttribute.GetKind(pgiType);
         }
         public static ExcelData Parse(AscDataRow asc)
         {

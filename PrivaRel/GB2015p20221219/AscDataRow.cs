@@ -62,8 +62,7 @@ namespace PrivaRel.GB2015p20221219
                 var length = start.Length;
                 // The data is whatever follows the "d <dlc>" prefix inside the match. For "d 6 2
                 // 2A 06 00 00 60 66 ", the result is "2A 06 00 00 60 66".
-                var res = data.Value.Substring(index + length).Trim();
-                return res;
+                return data.Value.Substring(index + length).Trim();
             }
             else
             {
@@ -86,8 +85,7 @@ namespace PrivaRel.GB2015p20221219
                 var start = Regex.Match(data.Value, pattern2);
                 var index = start.Index;
                 var length = start.Length;
-                var res = data.Value.Substring(index + length).Trim();
-                return res;
+                return data.Value.Substring(index + length).Trim();
             }
             else
             {

@@ -19,11 +19,11 @@ namespace PrivaRel.GB2015p20221219
             {
                 return str;
             }
-            int flag = -2;
-            while (flag != -1)
+            int index = -2;
+            while (index != -1)
             {
-                flag = str.IndexOf(trimString);
-                if (flag == 0)
+                index = str.IndexOf(trimString);
+                if (index == 0)
                 {
                     str = str.Substring(trimString.Length);
                 }
@@ -33,13 +33,13 @@ namespace PrivaRel.GB2015p20221219
                 }
 
             }
-            flag = -2;
-            while (flag != -1)
+            index = -2;
+            while (index != -1)
             {
-                flag = str.LastIndexOf(trimString);
-                // The extra flag != -1 check keeps the match from being accepted when trimString
+                index = str.LastIndexOf(trimString);
+                // The extra index != -1 check keeps the match from being accepted when trimString
                 // is longer than str.
-                if (flag != -1 && flag == (str.Length - trimString.Length))
+                if (index != -1 && index == (str.Length - trimString.Length))
                 {
                     str = str.Substring(0, str.Length - trimString.Length);
                 }
@@ -63,20 +63,12 @@ namespace PrivaRel.GB2015p20221219
                 }
                 // Encoding.Default is the system ANSI code page, not UTF-8.
                 using StreamReader reader = new StreamReader(ascfile, System.Text.Encoding.Default);//默认编码格式
-                FileInfo fi = new FileInfo(ascfile);
-                double len = fi.Length;//文件字节大小转化
-                int totalWordCnt = 0;
-                int currentRowEncoding = 0;
+                int currentRow = 0;
                 string currentLine = null;
-
-                LM last_lm = new LM();//上一个LM报文
 
                 while ((currentLine = reader.ReadLine()) != null)
                 {
                     bool bProcessed = false;
-                    // totalWordCnt counts characters before trimming and is not used in the
-                    // result.
-                    totalWordCnt += currentLine.Length;
                     currentLine = currentLine.Trim();//去掉报文中的“\n”字符串
                     var data = Regex.Split(currentLine, @"\s+"); //解析行内容，以" "分割
 
@@ -85,45 +77,45 @@ namespace PrivaRel.GB2015p20221219
                     // absolute", "internal events logged" and "// version", in that order. Any
                     // mismatch stops reading and returns only the rows collected so far, which is
                     // none.
-                    if (currentRowEncoding == 0 && data.Length >= 3 && data[0] == "date")
+                    if (currentRow == 0 && data.Length >= 3 && data[0] == "date")
                     {
                         bProcessed = true;
                     }
-                    if (currentRowEncoding == 0 && !bProcessed)
+                    if (currentRow == 0 && !bProcessed)
                     {
                         break;
                     }
 
-                    if (currentRowEncoding == 1 && data.Length >= 4 && data[0] == "base" && data[1] == "hex" && data[2] == "timestamps" && data[3] == "absolute")
+                    if (currentRow == 1 && data.Length >= 4 && data[0] == "base" && data[1] == "hex" && data[2] == "timestamps" && data[3] == "absolute")
                     {
                         bProcessed = true;
                     }
-                    if (currentRowEncoding == 1 && !bProcessed)
+                    if (currentRow == 1 && !bProcessed)
                     {
                         break;
                     }
 
-                    if (currentRowEncoding == 2 && data.Length >= 3 && data[0] == "internal" && data[1] == "events" && data[2] == "logged")
+                    if (currentRow == 2 && data.Length >= 3 && data[0] == "internal" && data[1] == "events" && data[2] == "logged")
                     {
                         bProcessed = true;
                     }
-                    if (currentRowEncoding == 2 && !bProcessed)
+                    if (currentRow == 2 && !bProcessed)
                     {
                         break;
                     }
 
-                    if (currentRowEncoding == 3 && data.Length >= 3 && data[0] == "//" && data[1] == "version")
+                    if (currentRow == 3 && data.Length >= 3 && data[0] == "//" && data[1] == "version")
                     {
                         bProcessed = true;
                     }
-                    if (currentRowEncoding == 3 && !bProcessed)
+                    if (currentRow == 3 && !bProcessed)
                     {
                         break;
                     }
                     #endregion
 
                     //行格式正确，检索到一个目标报文，进行报文解析包装后归类
-                    if (currentRowEncoding > 3 && AscDataRow.IsMatch(currentLine))
+                    if (currentRow > 3 && AscDataRow.IsMatch(currentLine))
                     {
                         AscDataRow adr = AscDataRow.Parse(currentLine);
 
@@ -136,7 +128,7 @@ namespace PrivaRel.GB2015p20221219
                             exList.Add(exdata);
                         }
                     }
-                    currentRowEncoding++;
+                    currentRow++;
                 }
                 reader.Close();
                 reader.Dispose();

@@ -214,11 +214,7 @@ namespace PrivaRel.GB2015p20221219
                 // number. The byte order of the result depends on ExtFun.HexToInt, not on this
                 // method.
                 hex = hex.Replace(" ", "");
-                // The cast to int truncates whatever HexToInt returns. If that value is larger
-                // than int can hold, the cast yields a wrapped number instead of throwing, so a
-                // long field can come out negative.
-                int ret = (int)ExtFun.HexToInt(hex);
-                return ret.ToString();
+                return ExtFun.HexToInt(hex).ToString();
             }
             catch
             {

@@ -38,10 +38,10 @@ namespace PrivaRel.GB2015p20230602
         /// </summary>
         public static bool IsMatch(string ascLine)
         {
-            string tmp1 = @"\d+\.\d+\s+\d\s+\w+\s+((Rx)|(Tx))\s+d\s+(\w|\d){1,2}\s+(\w{2}\s+)+(Length)\s+=\s+\d+\s+\w+\s+=\s+\d+\s+(ID)\s+=\s+\-{0,1}\w+";
-            if (Regex.IsMatch(ascLine, tmp1)) return true;
-            string tmp2 = @"\d+\.\d+\s+\d\s+\w+\s+((Rx)|(Tx))\s+d\s+(\w|\d){1,2}\s+(\w{2}\s+)*\w{2}\b";
-            if (Regex.IsMatch(ascLine, tmp2)) return true;
+            string pattern1 = @"\d+\.\d+\s+\d\s+\w+\s+((Rx)|(Tx))\s+d\s+(\w|\d){1,2}\s+(\w{2}\s+)+(Length)\s+=\s+\d+\s+\w+\s+=\s+\d+\s+(ID)\s+=\s+\-{0,1}\w+";
+            if (Regex.IsMatch(ascLine, pattern1)) return true;
+            string pattern2 = @"\d+\.\d+\s+\d\s+\w+\s+((Rx)|(Tx))\s+d\s+(\w|\d){1,2}\s+(\w{2}\s+)*\w{2}\b";
+            if (Regex.IsMatch(ascLine, pattern2)) return true;
             return false;
         }
 
@@ -51,12 +51,12 @@ namespace PrivaRel.GB2015p20230602
         /// </summary>
         private static string GetDataCanoe(string line)
         {
-            string tmp1 = @"(d\s+\d{1,2}\s+)(\w{2}\s+)+(?=Length)";
-            string tmp2 = @"(d\s+\d{1,2}\s+)";
-            Match ma = Regex.Match(line, tmp1);
+            string pattern1 = @"(d\s+\d{1,2}\s+)(\w{2}\s+)+(?=Length)";
+            string pattern2 = @"(d\s+\d{1,2}\s+)";
+            Match ma = Regex.Match(line, pattern1);
             if (ma.Success)
             {
-                Match ma1 = Regex.Match(ma.Value, tmp2);
+                Match ma1 = Regex.Match(ma.Value, pattern2);
                 int idx = ma1.Index;
                 int len = ma1.Length;
                 // The second match re-finds the "d <dlc>" prefix inside the first match, and
@@ -73,12 +73,12 @@ namespace PrivaRel.GB2015p20230602
         /// </summary>
         private static string GetDataTmaster(string line)
         {
-            string tmp1 = @"(d\s+\d{1,2}\s+)(\w{2}\s+)*\w{2}\b";
-            string tmp2 = @"(d\s+\d{1,2}\s+)";
-            Match ma = Regex.Match(line, tmp1);
+            string pattern1 = @"(d\s+\d{1,2}\s+)(\w{2}\s+)*\w{2}\b";
+            string pattern2 = @"(d\s+\d{1,2}\s+)";
+            Match ma = Regex.Match(line, pattern1);
             if (ma.Success)
             {
-                Match ma1 = Regex.Match(ma.Value, tmp2);
+                Match ma1 = Regex.Match(ma.Value, pattern2);
                 int idx = ma1.Index;
                 int len = ma1.Length;
                 return (ma.Value.Substring(idx + len)).Trim();
@@ -98,7 +98,7 @@ namespace PrivaRel.GB2015p20230602
             int P = IIDinfo.P;        
             int EDP = IIDinfo.EDP;    
             int DP = IIDinfo.DP;
-            string[] tmpStr = this.Data.Split(' ');
+            string[] dataList = this.Data.Split(' ');
             //版本报文
             if (P == 3 && EDP == 0 && DP == 0 && PF == 0x38 && PS == 0xf4 && SA == 0x56) msgType = MsgType.SeccVersion;
             else if (P == 3 && EDP == 0 && DP == 0 && PF == 0x36 && PS == 0x56 && SA == 0xf4) msgType = MsgType.EvccVersion;
@@ -109,7 +109,7 @@ namespace PrivaRel.GB2015p20230602
             {
                 // For PF 0x37, a first data byte of 1, 2 or 3 marks an LM acknowledgement; any
                 // other value falls through to RM_ACK below.
-                switch (tmpStr[0])
+                switch (dataList[0])
                 {
                     case "1":
                     case "01":
@@ -138,7 +138,7 @@ namespace PrivaRel.GB2015p20230602
         public static AscDataRow Parse(string ascLine)
         {
             ascLine = ascLine.Trim();
-            string[] tmpStr = Regex.Split(ascLine, @"\s+");
+            string[] fields = Regex.Split(ascLine, @"\s+");
             string data = GetDataCanoe(ascLine);
             if (data == "")
             {
@@ -146,13 +146,13 @@ namespace PrivaRel.GB2015p20230602
             }
             AscDataRow ascDataRow = new AscDataRow();
             ascDataRow.AscLine = ascLine;
-            ascDataRow.Chn = tmpStr[1];
-            ascDataRow.Dir = tmpStr[3];
+            ascDataRow.Chn = fields[1];
+            ascDataRow.Dir = fields[3];
             ascDataRow.Data = data;
-            ascDataRow.DLC = Convert.ToInt32(tmpStr[5], 16);
-            ascDataRow.ID = tmpStr[2];
-            ascDataRow.IIDinfo = IDinfo.Parse(tmpStr[2]);
-            ascDataRow.Time = tmpStr[0];
+            ascDataRow.DLC = Convert.ToInt32(fields[5], 16);
+            ascDataRow.ID = fields[2];
+            ascDataRow.IIDinfo = IDinfo.Parse(fields[2]);
+            ascDataRow.Time = fields[0];
             //计算LM_cnt
             if (ascDataRow.GetMsgType() == MsgType.LM)
             {

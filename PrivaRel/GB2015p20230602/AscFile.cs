@@ -15,20 +15,20 @@ namespace PrivaRel.GB2015p20230602
         private string Trim(string str, string trimString)
         {
             if (trimString == null || trimString == "") return str;
-            int tmp = -2;
-            while (tmp != -1)
+            int index = -2;
+            while (index != -1)
             {
-                tmp = str.IndexOf(trimString);
-                if (tmp != 0) break;
+                index = str.IndexOf(trimString);
+                if (index != 0) break;
                 str = str.Substring(trimString.Length);
             }
 
             //去尾的
-            int tmp1 = -2;
-            while (tmp1 != -1)
+            int lastIndex = -2;
+            while (lastIndex != -1)
             {
-                tmp1 = str.LastIndexOf(trimString);
-                if ((tmp1 == -1) || (tmp1 != str.Length - trimString.Length)) break;
+                lastIndex = str.LastIndexOf(trimString);
+                if ((lastIndex == -1) || (lastIndex != str.Length - trimString.Length)) break;
                 str = str.Substring(0, str.Length - trimString.Length);
             }
             return str;
@@ -41,44 +41,37 @@ namespace PrivaRel.GB2015p20230602
         /// <returns></returns>
         public List<ExcelData> ParseFile(string ascfile)
         {
-            List<ExcelData> myDATA = new List<ExcelData>();
+            List<ExcelData> rows = new List<ExcelData>();
             try
             {
                 if (File.Exists(ascfile))
                 {
                     using StreamReader file = new StreamReader(ascfile, System.Text.Encoding.Default);
-                    FileInfo f = new FileInfo(ascfile);
-                    long length = f.Length;
-                    int ReadCount = 0;
-                    int lin = 0;
+                    int currentRow = 0;
                     string str;
-                    LM lMInfo = new LM();
 
                     while ((str = file.ReadLine()) != null)
                     {
                         bool rslt = false;
-                        // ReadCount is the total characters read before trimming, and length is
-                        // the file size; neither is used to limit the loop.
-                        ReadCount += str.Length;
                         str = str.Trim();
                         //检测包含date的行，是第0行
-                        string[] tmp = Regex.Split(str, @"\s+");
+                        string[] fields = Regex.Split(str, @"\s+");
                         // The first four lines must be the header lines date, "base hex timestamps
                         // absolute", "internal events logged" and "// version", in that order; any
                         // mismatch stops reading and returns only the rows collected so far.
-                        if (lin == 0 && tmp.Length >= 3 && tmp[0] == "date") rslt = true;
-                        if (lin == 0 && rslt == false) break;
+                        if (currentRow == 0 && fields.Length >= 3 && fields[0] == "date") rslt = true;
+                        if (currentRow == 0 && rslt == false) break;
                         //检测包含base hex timestamps absolute的行，是第1行
-                        if (lin == 1 && tmp.Length >= 4 && tmp[0] == "base" && tmp[1] == "hex" && tmp[2] == "timestamps" && tmp[3] == "absolute") rslt = true;
-                        if (lin == 1 && rslt == false) break;
+                        if (currentRow == 1 && fields.Length >= 4 && fields[0] == "base" && fields[1] == "hex" && fields[2] == "timestamps" && fields[3] == "absolute") rslt = true;
+                        if (currentRow == 1 && rslt == false) break;
                         //检测包含internal events logged的行，是第2行
-                        if (lin == 2 && tmp.Length >= 3 && tmp[0] == "internal" && tmp[1] == "events" && tmp[2] == "logged") rslt = true;
-                        if (lin == 2 && rslt == false) break;
+                        if (currentRow == 2 && fields.Length >= 3 && fields[0] == "internal" && fields[1] == "events" && fields[2] == "logged") rslt = true;
+                        if (currentRow == 2 && rslt == false) break;
                         //检测包含// version的行，是第3行
-                        if (lin == 3 && tmp.Length >= 3 && tmp[0] == "//" && tmp[1] == "version") rslt = true;
-                        if (lin == 3 && rslt == false) break;
+                        if (currentRow == 3 && fields.Length >= 3 && fields[0] == "//" && fields[1] == "version") rslt = true;
+                        if (currentRow == 3 && rslt == false) break;
                         //开始进行报文提取
-                        if (lin > 3 && AscDataRow.IsMatch(str))
+                        if (currentRow > 3 && AscDataRow.IsMatch(str))
                         {
                             AscDataRow ascDataRow = AscDataRow.Parse(str);
                             // Only frames whose PS is one of the two station addresses are
@@ -86,19 +79,19 @@ namespace PrivaRel.GB2015p20230602
                             if (ascDataRow.IIDinfo.PS == 0x56 || ascDataRow.IIDinfo.PS == 0xF4)//0x56和0xF4分别是EVCC与SECC的源地址
                             {
                                 ExcelData excelData = ExcelData.Parse(ascDataRow);
-                                myDATA.Add(excelData);
+                                rows.Add(excelData);
                             }
                         }
-                        lin++;
+                        currentRow++;
                     }
                     file.Close();
                     file.Dispose();
                 }
-                else return myDATA;
+                else return rows;
             }
             catch (Exception)
             { return null; }
-            return myDATA;
+            return rows;
         }
     }
 }

@@ -44,11 +44,11 @@ namespace PrivaRel.GB2015p20231101
          {
              //CANoe log的News格式
 
-             string m1 = @"\d+\.\d+\s+\d\s+\w+\s+((Rx)|(Tx))\s+d\s+(\w|\d){1,2}\s+(\w{2}\s+)+(Length)\s+=\s+\d+\s+\w+\s+=\s+\d+\s+(ID)\s+=\s+\-?\w+";
+             string pattern1 = @"\d+\.\d+\s+\d\s+\w+\s+((Rx)|(Tx))\s+d\s+(\w|\d){1,2}\s+(\w{2}\s+)+(Length)\s+=\s+\d+\s+\w+\s+=\s+\d+\s+(ID)\s+=\s+\-?\w+";
 
 
 
-             if (Regex.IsMatch(ascLine, m1))
+             if (Regex.IsMatch(ascLine, pattern1))
              {
                  return true;
              }
@@ -56,11 +56,11 @@ namespace PrivaRel.GB2015p20231101
 
              //Tmaster log的格式
 
-             string m2 = @"\d+\.\d+\s+\d\s+\w+\s+((Rx)|(Tx))\s+d\s+(\w|\d){1,2}\s+(\w{2}\s+)*\w{2}\b";
+             string pattern2 = @"\d+\.\d+\s+\d\s+\w+\s+((Rx)|(Tx))\s+d\s+(\w|\d){1,2}\s+(\w{2}\s+)*\w{2}\b";
 
 
 
-             if (Regex.IsMatch(ascLine, m2))
+             if (Regex.IsMatch(ascLine, pattern2))
              {
                  return true;
              }
@@ -81,26 +81,24 @@ namespace PrivaRel.GB2015p20231101
 
              // The lookahead stops the byte run before "Length", so only the data bytes are
              // captured.
-             string m1 = @"(d\s+\d{1,2}\s+)(\w{2}\s+)+(?=Length)";
+             string pattern1 = @"(d\s+\d{1,2}\s+)(\w{2}\s+)+(?=Length)";
 
-             string m2 = @"(d\s+\d{1,2}\s+)";
+             string pattern2 = @"(d\s+\d{1,2}\s+)";
 
-             Match mm1 = Regex.Match(line, m1);
+             Match match = Regex.Match(line, pattern1);
 
-             if (mm1.Success)
+             if (match.Success)
              {
-                 Match mm2 = Regex.Match(mm1.Value, m2);
+                 Match prefix = Regex.Match(match.Value, pattern2);
 
-                 int index = mm2.Index;
+                 int index = prefix.Index;
 
-                 int length = mm2.Length;
+                 int length = prefix.Length;
 
 
                  // Drops the "d <dlc>" prefix, leaving the space-separated byte list, e.g. "01 02
                  // 03".
-                 string mm3 = mm1.Value.Substring(index + length).Trim();
-
-                 return mm3;
+                 return match.Value.Substring(index + length).Trim();
              }
 
 
@@ -120,23 +118,21 @@ namespace PrivaRel.GB2015p20231101
 
              // Layout without a trailing "Length" field; the byte run ends at the last
              // two-character token.
-             string m1 = @"(d\s+\d{1,2}\s+)(\w{2}\s+)*\w{2}\b";
+             string pattern1 = @"(d\s+\d{1,2}\s+)(\w{2}\s+)*\w{2}\b";
 
-             string m2 = @"(d\s+\d{1,2}\s+)";
-             Match mm1 = Regex.Match(line, m1);
+             string pattern2 = @"(d\s+\d{1,2}\s+)";
+             Match match = Regex.Match(line, pattern1);
 
-             if (mm1.Success)
+             if (match.Success)
              {
-                 Match mm2 = Regex.Match(mm1.Value, m2);
+                 Match prefix = Regex.Match(match.Value, pattern2);
 
-                 int index = mm2.Index;
+                 int index = prefix.Index;
 
-                 int length = mm2.Length;
+                 int length = prefix.Length;
 
 
-                 string mm3 = mm1.Value.Substring(index + length).Trim();
-
-                 return mm3;
+                 return match.Value.Substring(index + length).Trim();
              }
 
 
@@ -164,9 +160,9 @@ namespace PrivaRel.GB2015p20231101
 
             int dp = this.IIDinfo.DP;
 
-            // Data must be non-null; an empty Data still gives one empty element, so ast[0] is
+            // Data must be non-null; an empty Data still gives one empty element, so dataList[0] is
             // safe.
-            string[] ast = this.Data.Split(' ');
+            string[] dataList = this.Data.Split(' ');
 
 
 
@@ -186,9 +182,7 @@ namespace PrivaRel.GB2015p20231101
             {
                 // The first data byte decides the PF 55 subtype; both "1" and "01" forms are
                 // accepted.
-                string d0 = ast[0];
-
-                switch (d0)
+                switch (dataList[0])
                 {
                     case "1":
                     case "01":
@@ -214,7 +208,7 @@ namespace PrivaRel.GB2015p20231101
 
                 // Any other first byte with EDP 0 becomes RM_ACK; with a nonzero EDP the type
                 // stays Undefine.
-                if ((int)type == 0)
+                if (type == MsgType.Undefine)
                 {
                     if (p == 3 && edp == 0 && dp == 0 && pf == 55)
                     {
@@ -248,48 +242,48 @@ namespace PrivaRel.GB2015p20231101
              // "d", DLC; fewer throws IndexOutOfRangeException.
              string[] values = Regex.Split(ascLine, @"\s+");
 
-             string s = GetDataCanoe(ascLine);
+             string data = GetDataCanoe(ascLine);
 
-             if (s == "")
+             if (data == "")
              {
-                 s = GetDataTmaster(ascLine);
+                 data = GetDataTmaster(ascLine);
              }
 
-             AscDataRow data = new AscDataRow();
-             data.AscLine = ascLine;
+             AscDataRow row = new AscDataRow();
+             row.AscLine = ascLine;
 
-             data.Chn = values[1];
-             data.Dir = values[3];
-             data.Data = s;
+             row.Chn = values[1];
+             row.Dir = values[3];
+             row.Data = data;
              // DLC is read as hexadecimal; a non-hex token throws FormatException.
-             data.DLC = Convert.ToInt32(values[5],16);
-             data.ID = values[2];
+             row.DLC = Convert.ToInt32(values[5],16);
+             row.ID = values[2];
 
-             data.IIDinfo = IDinfo.Parse(values[2]);
+             row.IIDinfo = IDinfo.Parse(values[2]);
 
 
-             data.Time = values[0];
+             row.Time = values[0];
 
-             if (data.GetMsgType() == MsgType.LM)
+             if (row.GetMsgType() == MsgType.LM)
              {
-                 data.LMinfo = new LMinfo();
-                 data.LMinfo.ID = data.ID;
+                 row.LMinfo = new LMinfo();
+                 row.LMinfo.ID = row.ID;
 
-                 string[] lm = s.Split(' ');
+                 string[] dataList = data.Split(' ');
 
                  // A frame whose first byte is "00" sets the running count from its second byte,
                  // e.g. "00 05" gives 5. Later frames reuse the stored value.
-                 if (lm[0] == "00")
+                 if (dataList[0] == "00")
                  {
-                     LM_cnt = Convert.ToInt32(lm[1], 16);
+                     LM_cnt = Convert.ToInt32(dataList[1], 16);
                  }
-                 data.LMinfo.LM_cnt = LM_cnt;
+                 row.LMinfo.LM_cnt = LM_cnt;
                  // LM_n is the frame's first byte read as hex, e.g. "03" gives 3.
-                 data.LMinfo.LM_n = Convert.ToInt32(lm[0], 16);
+                 row.LMinfo.LM_n = Convert.ToInt32(dataList[0], 16);
 
              }
 
-             return data;
+             return row;
              
          }
 

@@ -68,66 +68,57 @@ namespace PrivaRel.GB2015p20231101
                     // Encoding.Default is the system ANSI code page, so logs in another encoding
                     // may be misread.
                     using StreamReader reader = new StreamReader(ascfile, System.Text.Encoding.Default);
-                    FileInfo file_info = new FileInfo(ascfile);
-                    long file_length = file_info.Length;                  
-
-                    int pos = 0;
-                    int cnt = 0;
+                    int currentRow = 0;
                     string line = null;
                     #region 解析有效数据
-                    LM lm = new LM();
-
                     while ((line = reader.ReadLine()) != null)
                     {
                         bool isValidLine = false;
-                        // pos counts characters without line breaks and is not used for the
-                        // result.
-                        pos += line.Length;
                         line = line.Trim();
 
                         string[] ss = Regex.Split(line, @"\s+");
 
                         //排除前面无用行
                         //第0行
-                        if ((cnt == 0) && (ss.Length >= 3) && (ss[0] == "date"))
+                        if ((currentRow == 0) && (ss.Length >= 3) && (ss[0] == "date"))
                         {
                             isValidLine = true;
                         }
-                        if ((cnt == 0) && !isValidLine)
+                        if ((currentRow == 0) && !isValidLine)
                         {
                             break;
                         }
                         //第1行
-                        if ((cnt == 1) && (ss.Length >= 4) && (ss[0] == "base") && (ss[1] == "hex") && (ss[2] == "timestamps") && ss[3] == "absolute")
+                        if ((currentRow == 1) && (ss.Length >= 4) && (ss[0] == "base") && (ss[1] == "hex") && (ss[2] == "timestamps") && ss[3] == "absolute")
                         {
                             isValidLine = true;
                         }
-                        if ((cnt == 1) && !isValidLine)
+                        if ((currentRow == 1) && !isValidLine)
                         {
                             break;
                         }
                         //第2行
-                        if ((cnt == 2) && (ss.Length >= 3) && (ss[0] == "internal") && (ss[1] == "events") && (ss[2] == "logged"))
+                        if ((currentRow == 2) && (ss.Length >= 3) && (ss[0] == "internal") && (ss[1] == "events") && (ss[2] == "logged"))
                         {
                             isValidLine = true;
                         }
-                        if ((cnt == 2) && !isValidLine)
+                        if ((currentRow == 2) && !isValidLine)
                         {
                             break;
                         }
                         //第3行
-                        if ((cnt == 3) && (ss.Length >= 3) && (ss[0] == "//") && (ss[1] == "version"))
+                        if ((currentRow == 3) && (ss.Length >= 3) && (ss[0] == "//") && (ss[1] == "version"))
                         {
                             isValidLine = true;
                         }
-                        if ((cnt == 3) && !isValidLine)
+                        if ((currentRow == 3) && !isValidLine)
                         {
                             break;
                         }
 
                         //当第4行之后,有效行数据以0~9开始.
 
-                        if (cnt > 3 && (AscDataRow.IsMatch(line)))
+                        if (currentRow > 3 && (AscDataRow.IsMatch(line)))
                         {
                             AscDataRow row = AscDataRow.Parse(line);
 
@@ -143,7 +134,7 @@ namespace PrivaRel.GB2015p20231101
                         }
 
 
-                        cnt++;
+                        currentRow++;
                     }
                     #endregion
 

@@ -72,9 +72,7 @@ namespace PrivaRel.GB2015p20231101{public class ExcelData : IExcelData{public As
                 type = PgiHelper.GetPgiTypeByPGI(pgi);
             }
 
-            var name = PgiTypeTitleAttribute.GetName(type);
-
-            return name;
+            return PgiTypeTitleAttribute.GetName(type);
         }private string GetKind(string pgi)
         {var ids = this.AscData.IIDinfo;
             var type = PgiType.Undefine;
@@ -88,9 +86,7 @@ namespace PrivaRel.GB2015p20231101{public class ExcelData : IExcelData{public As
                 type = PgiHelper.GetPgiTypeByPGI(pgi);
             }
 
-            var name = PgiTypeTitleAttribute.GetKind(type);
-
-            return name;
+            return PgiTypeTitleAttribute.GetKind(type);
         }
 
 

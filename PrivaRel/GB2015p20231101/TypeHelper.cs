@@ -1565,8 +1565,7 @@ namespace PrivaRel.GB2015p20231101
                 Char c15 = (Char)(b15);
                 Char c16 = (Char)(b16);
                 Char c17 = (Char)(b17);
-                String result = c1.ToString() + c2.ToString() + c3.ToString() + c4.ToString() + c5.ToString() + c6.ToString() + c7.ToString() + c8.ToString() + c9.ToString() + c10.ToString() + c11.ToString() + c12.ToString() + c13.ToString() + c14.ToString() + c15.ToString() + c16.ToString() + c17.ToString();
-                return result;
+                return c1.ToString() + c2.ToString() + c3.ToString() + c4.ToString() + c5.ToString() + c6.ToString() + c7.ToString() + c8.ToString() + c9.ToString() + c10.ToString() + c11.ToString() + c12.ToString() + c13.ToString() + c14.ToString() + c15.ToString() + c16.ToString() + c17.ToString();
             }
             catch
             {
@@ -1599,8 +1598,7 @@ namespace PrivaRel.GB2015p20231101
                 Char c7 = (Char)(b7);
                 Char c8 = (Char)(b8);
                 Char c9 = (Char)(b9);
-                String result = c1.ToString() + c2.ToString() + c3.ToString() + c4.ToString() + c5.ToString() + c6.ToString() + c7.ToString() + c8.ToString() + c9.ToString();
-                return result;
+                return c1.ToString() + c2.ToString() + c3.ToString() + c4.ToString() + c5.ToString() + c6.ToString() + c7.ToString() + c8.ToString() + c9.ToString();
             }
             catch
             {
@@ -1632,8 +1630,7 @@ namespace PrivaRel.GB2015p20231101
                 Char c7 = (Char)(b7);
                 Char c8 = (Char)(b8);
                 Char c9 = (Char)(b9);
-                String result = c1.ToString() + c2.ToString() + c3.ToString() + c4.ToString() + c5.ToString() + c6.ToString() + c7.ToString() + c8.ToString() + c9.ToString();
-                return result;
+                return c1.ToString() + c2.ToString() + c3.ToString() + c4.ToString() + c5.ToString() + c6.ToString() + c7.ToString() + c8.ToString() + c9.ToString();
             }
             catch
             {
@@ -1701,8 +1698,7 @@ namespace PrivaRel.GB2015p20231101
                 Char c24 = (Char)(b24);
                 Char c25 = (Char)(b25);
                 Char c26 = (Char)(b26);
-                String result = c1.ToString() + c2.ToString() + c3.ToString() + c4.ToString() + c5.ToString() + c6.ToString() + c7.ToString() + c8.ToString() + c9.ToString() + c10.ToString() + c11.ToString() + c12.ToString() + c13.ToString() + c14.ToString() + c15.ToString() + c16.ToString() + c17.ToString() + c18.ToString() + c19.ToString() + c20.ToString() + c21.ToString() + c22.ToString() + c23.ToString() + c24.ToString() + c25.ToString() + c26.ToString();
-                return result;
+                return c1.ToString() + c2.ToString() + c3.ToString() + c4.ToString() + c5.ToString() + c6.ToString() + c7.ToString() + c8.ToString() + c9.ToString() + c10.ToString() + c11.ToString() + c12.ToString() + c13.ToString() + c14.ToString() + c15.ToString() + c16.ToString() + c17.ToString() + c18.ToString() + c19.ToString() + c20.ToString() + c21.ToString() + c22.ToString() + c23.ToString() + c24.ToString() + c25.ToString() + c26.ToString();
             }
             catch
             {

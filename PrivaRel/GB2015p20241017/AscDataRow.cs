@@ -58,9 +58,9 @@ namespace PrivaRel.GB2015p20241017
         {
             // The lookahead ties the match to the data bytes just before "Length", so lines
             // without that trailer yield an empty string here.
-            string veryfi = @"(d\s+\d{1,2}\s+)(\w{2}\s+)+(?=Length)";
+            string pattern = @"(d\s+\d{1,2}\s+)(\w{2}\s+)+(?=Length)";
             string regstr = @"(d\s+\d{1,2}\s+)";
-            Match matchCut = Regex.Match(line, veryfi);
+            Match matchCut = Regex.Match(line, pattern);
             if (matchCut.Success)
             {
                 Match match = Regex.Match(matchCut.Value, regstr);
@@ -68,8 +68,7 @@ namespace PrivaRel.GB2015p20241017
                 int length = match.Length;
                 // Data is everything after the "d <dlc>" prefix, for example "F1 92 71 41 00 00 C0
                 // 00".
-                string data = matchCut.Value.Substring(index + length).Trim();
-                return data;
+                return matchCut.Value.Substring(index + length).Trim();
             }
 
             return "";
@@ -83,16 +82,15 @@ namespace PrivaRel.GB2015p20241017
         {
             // No trailer is required here, so this is the fallback for lines that the stricter
             // pattern rejects.
-            string veryfi = @"(d\s+\d{1,2}\s+)(\w{2}\s+)*\w{2}\b";
+            string pattern = @"(d\s+\d{1,2}\s+)(\w{2}\s+)*\w{2}\b";
             string regstr = @"(d\s+\d{1,2}\s+)";
-            Match matchCut = Regex.Match(line, veryfi);
+            Match matchCut = Regex.Match(line, pattern);
             if (matchCut.Success)
             {
                 Match match = Regex.Match(matchCut.Value, regstr);
                 int index = match.Index;
                 int length = match.Length;
-                string data = matchCut.Value.Substring(index + length).Trim();
-                return data;
+                return matchCut.Value.Substring(index + length).Trim();
             }
 
             return "";
@@ -174,20 +172,20 @@ namespace PrivaRel.GB2015p20241017
             {
                 data = GetDataTmaster(ascLine);
             }
-            AscDataRow aScDataRow = new AscDataRow();
-            aScDataRow.AscLine = ascLine;
-            aScDataRow.Chn = lineParts[1];
-            aScDataRow.Dir = lineParts[3];
-            aScDataRow.Data = data;
+            AscDataRow ascDataRow = new AscDataRow();
+            ascDataRow.AscLine = ascLine;
+            ascDataRow.Chn = lineParts[1];
+            ascDataRow.Dir = lineParts[3];
+            ascDataRow.Data = data;
             // DLC is read as hex, so "8" gives 8 and "A" gives 10.
-            aScDataRow.DLC = Convert.ToInt32(lineParts[5], 16);
-            aScDataRow.ID = lineParts[2];
-            aScDataRow.IIDinfo = IDinfo.Parse(lineParts[2]);
-            aScDataRow.Time = lineParts[0];
-            if(aScDataRow.GetMsgType() == MsgType.LM)
+            ascDataRow.DLC = Convert.ToInt32(lineParts[5], 16);
+            ascDataRow.ID = lineParts[2];
+            ascDataRow.IIDinfo = IDinfo.Parse(lineParts[2]);
+            ascDataRow.Time = lineParts[0];
+            if(ascDataRow.GetMsgType() == MsgType.LM)
             {
-                aScDataRow.LMinfo = new LMinfo();
-                aScDataRow.LMinfo.ID=aScDataRow.ID;
+                ascDataRow.LMinfo = new LMinfo();
+                ascDataRow.LMinfo.ID=ascDataRow.ID;
                 string[] parts = data.Split(' ');
                 // A first byte of 00 starts a new LM transfer and its second byte sets the count
                 // that later frames in the transfer inherit.
@@ -195,11 +193,11 @@ namespace PrivaRel.GB2015p20241017
                 {
                     LM_cnt = Convert.ToInt32(parts[1], 16);
                 }
-                aScDataRow.LMinfo.LM_cnt = LM_cnt;
+                ascDataRow.LMinfo.LM_cnt = LM_cnt;
                 // LM_n is the first data byte, for example "03" gives 3.
-                aScDataRow.LMinfo.LM_n = Convert.ToInt32(parts[0], 16);
+                ascDataRow.LMinfo.LM_n = Convert.ToInt32(parts[0], 16);
             }
-            return aScDataRow;
+            return ascDataRow;
         }
         #region IDisposable Support
         private bool disposedValue; // 要检测冗余调用

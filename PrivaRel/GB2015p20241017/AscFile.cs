@@ -43,7 +43,7 @@ namespace PrivaRel.GB2015p20241017
         public List<ExcelData> ParseFile(string ascfile)
         {
             List<ExcelData> dataList = new List<ExcelData>();
-            string ascFileContent = null;
+            string line = null;
             try
             {
                 if (!File.Exists(ascfile))
@@ -51,62 +51,55 @@ namespace PrivaRel.GB2015p20241017
                     return dataList;
                 }
                 using StreamReader sr = new StreamReader(ascfile, Encoding.Default);
-                FileInfo fi = new FileInfo(ascfile);
-                long FileSize = fi.Length;
-                long offset = 0;
 
                 // Counts lines read; steps 0 to 3 must be the four header lines in order, and any
                 // mismatch stops reading with whatever rows were collected so far.
-                int flag_step = 0;
-                new LM();
-                while ((ascFileContent = sr.ReadLine()) != null)
+                int currentRow = 0;
+                while ((line = sr.ReadLine()) != null)
                 {
                     bool flagResult = false;
-                    // Counts characters only, excluding line breaks, so it does not track the byte
-                    // position in the file.
-                    offset += ascFileContent.Length;
                     //08783.914764 1  21A               Tx d 8 11 D2 10 00 00 00 00 00  Length = 2027365 BitCount = 74 ID = 538
-                    ascFileContent = ascFileContent.Trim();
-                    string[] sArray = Regex.Split(ascFileContent, @"\s+");
+                    line = line.Trim();
+                    string[] sArray = Regex.Split(line, @"\s+");
                     // Header line 0 must start with "date" and have at least three tokens.
-                    if (flag_step == 0 && sArray.Length >= 3 && sArray[0] == "date")
+                    if (currentRow == 0 && sArray.Length >= 3 && sArray[0] == "date")
                     {
                         flagResult = true;
                     }
-                    if (flag_step == 0 && !flagResult)
+                    if (currentRow == 0 && !flagResult)
                     {
                         break;
                     }
                     // Only logs with hex base and absolute timestamps are accepted.
-                    if (flag_step == 1 && sArray.Length >= 4 && sArray[0] == "base" && sArray[1] == "hex" && sArray[2] == "timestamps" && sArray[3] == "absolute")
+                    if (currentRow == 1 && sArray.Length >= 4 && sArray[0] == "base" && sArray[1] == "hex" && sArray[2] == "timestamps" && sArray[3] == "absolute")
                     {
                         flagResult = true;
                     }
-                    if (flag_step == 1 && !flagResult)
+                    if (currentRow == 1 && !flagResult)
                     {
                         break;
                     }
-                    if (flag_step == 2 && sArray.Length >= 3 && sArray[0] == "internal" && sArray[1] == "events" && sArray[2] == "logged")
+                    if (currentRow == 2 && sArray.Length >= 3 && sArray[0] == "internal" && sArray[1] == "events" && sArray[2] == "logged")
                     {
                         flagResult = true;
                     }
-                    if (flag_step == 2 && !flagResult)
+                    if (currentRow == 2 && !flagResult)
                     {
                         break;
                     }
-                    if (flag_step == 3 && sArray.Length >= 3 && sArray[0] == "//" && sArray[1] == "version")
+                    if (currentRow == 3 && sArray.Length >= 3 && sArray[0] == "//" && sArray[1] == "version")
                     {
                         flagResult = true;
                     }
-                    if (flag_step == 3 && !flagResult)
+                    if (currentRow == 3 && !flagResult)
                     {
                         break;
                     }
                     // From the fifth line on, lines not matching either frame format are skipped
                     // silently.
-                    if (flag_step > 3 && AscDataRow.IsMatch(ascFileContent))
+                    if (currentRow > 3 && AscDataRow.IsMatch(line))
                     {
-                        AscDataRow ascCanItem = AscDataRow.Parse(ascFileContent);
+                        AscDataRow ascCanItem = AscDataRow.Parse(line);
  
                         //08991.474816 1  18FF8634x          Rx   d 8 14 41 41 41 41 41 41 41 41  Length = 238103 BitCount = 129 ID = 427160115 x
                         if (ascCanItem.IIDinfo.PS == 0x56 || ascCanItem.IIDinfo.PS == 0xF4)
@@ -118,7 +111,7 @@ namespace PrivaRel.GB2015p20241017
                     }
                     // Incremented on every line, so after the header it keeps growing and all
                     // later lines take the frame branch.
-                    flag_step++;
+                    currentRow++;
                 }
 
                 sr.Close();

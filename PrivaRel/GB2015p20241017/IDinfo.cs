@@ -57,10 +57,10 @@ namespace PrivaRel.GB2015p20241017
             int SA = GetSA(id);
             // The first two hex characters hold the top bits; with "18", binary 00011000 gives
             // priority 6 from bits three to five, with EDP and DP both 0.
-            string sHexAll = Convert.ToString(Convert.ToInt32(id.Substring(0, 2), 16), 2).PadLeft(8, '0');
-            int pri = Convert.ToInt32(sHexAll.Substring(3, 3), 2);
-            int edp = Convert.ToInt32(sHexAll.Substring(6, 1), 2);
-            int dp = Convert.ToInt32(sHexAll.Substring(7, 1), 2);
+            string bits = Convert.ToString(Convert.ToInt32(id.Substring(0, 2), 16), 2).PadLeft(8, '0');
+            int pri = Convert.ToInt32(bits.Substring(3, 3), 2);
+            int edp = Convert.ToInt32(bits.Substring(6, 1), 2);
+            int dp = Convert.ToInt32(bits.Substring(7, 1), 2);
             return new IDinfo() { DP = dp, EDP = edp, P = pri, PF = PF, PS = PS, SA = SA };
         }
         /// <summary>
