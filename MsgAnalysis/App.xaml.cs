@@ -27,7 +27,7 @@ namespace MsgAnalysis
         public static void SendText(IntPtr hWnd, string text)
         {
             //发送消息
-            SendMessage(hWnd, (uint)WM_SETTEXT, IntPtr.Zero, text);
+            SendMessage(hWnd, WM_SETTEXT, IntPtr.Zero, text);
         }
         protected override void OnStartup(StartupEventArgs e)
         {

@@ -289,9 +289,9 @@ namespace MsgAnalysis.Models
                 return;
             }
             HasItems = true;
-            // String.Split always returns at least one element, so argss.Count is never below 1.
-            List<string> argss = asc.Comment.Split(',').ToList();
-            if (argss.Count < 1)
+            // String.Split always returns at least one element, so pieces.Count is never below 1.
+            List<string> pieces = asc.Comment.Split(',').ToList();
+            if (pieces.Count < 1)
             {
                 MsgInfo info = new MsgInfo();
                 info.Name = asc.Comment;
@@ -302,7 +302,7 @@ namespace MsgAnalysis.Models
                 info.VisbleZhanKai = System.Windows.Visibility.Collapsed;
                 IsExpanded = false;
             }
-            foreach (string t in argss)
+            foreach (string t in pieces)
             {
                 // Empty or blank pieces, such as those from doubled or trailing commas, are
                 // skipped.

@@ -47,10 +47,10 @@ namespace MsgAnalysis.Pages
         {
             // A cancelled colour dialog leaves the previous colour and button background
             // unchanged.
-            ColorDialog ofd = new ColorDialog();
-            if (ofd.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+            ColorDialog dlg = new ColorDialog();
+            if (dlg.ShowDialog() == System.Windows.Forms.DialogResult.OK)
             {
-                CarColor = ofd.Color;
+                CarColor = dlg.Color;
                 // Only RGB is copied to the button; the alpha of the chosen colour is ignored.
                 btnCarColor.Background = new SolidColorBrush(Color.FromRgb(CarColor.R,CarColor.G,CarColor.B));
             }
@@ -58,10 +58,10 @@ namespace MsgAnalysis.Pages
 
         private void BtnCharingColor_Click(object sender, RoutedEventArgs e)
         {
-            ColorDialog ofd = new ColorDialog();
-            if (ofd.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+            ColorDialog dlg = new ColorDialog();
+            if (dlg.ShowDialog() == System.Windows.Forms.DialogResult.OK)
             {
-                CharingColor = ofd.Color;
+                CharingColor = dlg.Color;
                 btnCharingColor.Background = new SolidColorBrush(Color.FromRgb(CharingColor.R, CharingColor.G, CharingColor.B));
             }
         }

@@ -83,17 +83,11 @@ namespace MsgAnalysis.Pages
             try
             {
                 using System.IO.StreamReader sr = new System.IO.StreamReader(ascfile, Encoding.Default);
-                System.IO.FileInfo fi = new FileInfo(ascfile);
-                long filelen = fi.Length;
-
-                int dataBeginIndex = 0;
                 int index = 0;
                 string line = null;
                 while ((line = sr.ReadLine()) != null)
                 {
-                    bool vilad = false;
-                    // Running character count; not used for any decision.
-                    dataBeginIndex += line.Length;
+                    bool valid = false;
                     line = line.Trim();
                     var arrayItem = Regex.Split(line, @"\s+"); ;
                     if (index == 0)//////第1行 date
@@ -102,9 +96,9 @@ namespace MsgAnalysis.Pages
                         // reading and reports the layout as not matching.
                         if (arrayItem.Length >= 3 && arrayItem[0] == "date")
                         {
-                            vilad = true;
+                            valid = true;
                         }
-                        if (index == 0 && !vilad)
+                        if (index == 0 && !valid)
                         {
                             bp = false;
                             break;
@@ -115,9 +109,9 @@ namespace MsgAnalysis.Pages
                     {
                         if (arrayItem.Length >= 4 && arrayItem[0] == "base" && arrayItem[1] == "hex" && arrayItem[2] == "timestamps" && arrayItem[3] == "absolute")
                         {
-                            vilad = true;
+                            valid = true;
                         }
-                        if (index == 1 && !vilad)
+                        if (index == 1 && !valid)
                         {
                             bp = false;
                             break;
@@ -128,9 +122,9 @@ namespace MsgAnalysis.Pages
                     {
                         if (arrayItem.Length >= 3 && arrayItem[0] == "internal" && arrayItem[1] == "events" && arrayItem[2] == "logged")
                         {
-                            vilad = true;
+                            valid = true;
                         }
-                        if (index == 2 && !vilad)
+                        if (index == 2 && !valid)
                         {
                             bp = false;
                             break;
@@ -140,9 +134,9 @@ namespace MsgAnalysis.Pages
                     {
                         if (arrayItem.Length >= 3 && arrayItem[0] == "//" && arrayItem[1] == "version")
                         {
-                            vilad = true;
+                            valid = true;
                         }
-                        if (index == 3 && !vilad)
+                        if (index == 3 && !valid)
                         {
                             bp = false;
                             break;
@@ -197,25 +191,21 @@ namespace MsgAnalysis.Pages
             try
             {
                 using System.IO.StreamReader sr = new StreamReader(ascfile, Encoding.Default);
-                System.IO.FileInfo fi = new FileInfo(ascfile);
-                long filelen = fi.Length;
-                int dataBeginIndex = 0;
                 int index = 0;
                 string line = null;
 
                 while ((line = sr.ReadLine()) != null)
                 {
-                    bool vilad = false;
-                    dataBeginIndex += line.Length;
+                    bool valid = false;
                     line = line.Trim();
                     var arrayItem = Regex.Split(line, @"\s+"); ;
                     if (index == 0)//////第1行 base hex timestamps absolute
                     {
                         if (arrayItem.Length >= 4 && arrayItem[0] == "base" && arrayItem[1] == "hex" && arrayItem[2] == "timestamps" && arrayItem[3] == "absolute")
                         {
-                            vilad = true;
+                            valid = true;
                         }
-                        if (index == 0 && !vilad)
+                        if (index == 0 && !valid)
                         {
                             bp = false;
                             break;
@@ -267,25 +257,20 @@ namespace MsgAnalysis.Pages
             try
             {
                 using System.IO.StreamReader sr = new System.IO.StreamReader(ascfile, Encoding.Default);
-                System.IO.FileInfo fi = new FileInfo(ascfile);
-                long filelen = fi.Length;
-
-                int dataBeginIndex = 0;
                 int index = 0;
                 string line = null;
                 while ((line = sr.ReadLine()) != null)
                 {
-                    bool vilad = false;
-                    dataBeginIndex += line.Length;
+                    bool valid = false;
                     line = line.Trim();
                     var arrayItem = Regex.Split(line, @"\s+"); ;
                     if (index == 0)//////第1行 date
                     {
                         if (arrayItem.Length >= 3 && arrayItem[0] == "date")
                         {
-                            vilad = true;
+                            valid = true;
                         }
-                        if (index == 0 && !vilad)
+                        if (index == 0 && !valid)
                         {
                             bp = false;
                             break;
@@ -296,9 +281,9 @@ namespace MsgAnalysis.Pages
                     {
                         if (arrayItem.Length >= 4 && arrayItem[0] == "base" && arrayItem[1] == "hex" && arrayItem[2] == "timestamps" && arrayItem[3] == "absolute")
                         {
-                            vilad = true;
+                            valid = true;
                         }
-                        if (index == 1 && !vilad)
+                        if (index == 1 && !valid)
                         {
                             bp = false;
                             break;
@@ -309,9 +294,9 @@ namespace MsgAnalysis.Pages
                     {
                         if (arrayItem.Length >= 4 && arrayItem[0] == "no" && arrayItem[1] == "internal" && arrayItem[2] == "events"&& arrayItem[3] == "logged")
                         {
-                            vilad = true;
+                            valid = true;
                         }
-                        if (index == 2 && !vilad)
+                        if (index == 2 && !valid)
                         {
                             bp = false;
                             break;
@@ -420,20 +405,20 @@ namespace MsgAnalysis.Pages
 
                         var cellStyle = (XSSFCellStyle)xlsx.CreateCellStyle();
                         cellStyle.FillPattern = FillPattern.SolidForeground;
-                        var hssfColor = new NPOI.XSSF.UserModel.XSSFColor();
+                        var xssfColor = new NPOI.XSSF.UserModel.XSSFColor();
                         // Rows from SA "F4" get this pink fill; all other rows get the light cyan
                         // style below.
                         byte[] rgb = new byte[] { 250, 200, 200 };
-                        hssfColor.SetRgb(rgb);
-                        cellStyle.SetFillForegroundColor(hssfColor);
+                        xssfColor.SetRgb(rgb);
+                        cellStyle.SetFillForegroundColor(xssfColor);
 
 
                         var cellStyle1 = (XSSFCellStyle)xlsx.CreateCellStyle();
                         cellStyle1.FillPattern = FillPattern.SolidForeground;
-                        var hssfColor1 = new NPOI.XSSF.UserModel.XSSFColor();
+                        var xssfColor1 = new NPOI.XSSF.UserModel.XSSFColor();
                         byte[] rgb1 = new byte[] { 210, 240, 240 };
-                        hssfColor1.SetRgb(rgb1);
-                        cellStyle1.SetFillForegroundColor(hssfColor1);
+                        xssfColor1.SetRgb(rgb1);
+                        cellStyle1.SetFillForegroundColor(xssfColor1);
                         foreach (var rowdata in lsRowDatas)
                         {
                             // Data rows start at row 1, below the header.

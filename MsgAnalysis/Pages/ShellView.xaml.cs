@@ -179,8 +179,8 @@ namespace MsgAnalysis.Pages
         private void InitMenu()
         {
             this.mnuKind.Items.Clear(); this.mnuKind.Foreground = Brushes.Black;
-            var arra0 = this.AllMsgList.GroupBy(g => g.Kind).Select(x => x.Key).ToArray();
-            foreach (var item in arra0)
+            var kinds = this.AllMsgList.GroupBy(g => g.Kind).Select(x => x.Key).ToArray();
+            foreach (var item in kinds)
             {
                 if (string.IsNullOrWhiteSpace(item))
                 {
@@ -198,8 +198,8 @@ namespace MsgAnalysis.Pages
                 this.mnuKind.Items.Add(cbox);
             }
             this.mnuName.Items.Clear(); this.mnuName.Foreground = Brushes.Black;
-            var arra1 = this.AllMsgList.GroupBy(g => g.Name).Select(x => x.Key).ToArray();
-            foreach (var item in arra1)
+            var names = this.AllMsgList.GroupBy(g => g.Name).Select(x => x.Key).ToArray();
+            foreach (var item in names)
             {
                 if (string.IsNullOrWhiteSpace(item))
                 {
@@ -217,8 +217,8 @@ namespace MsgAnalysis.Pages
                 this.mnuName.Items.Add(cbox);
             }
             this.mnuID.Items.Clear(); this.mnuID.Foreground = Brushes.Black;
-            var arra2 = this.AllMsgList.GroupBy(g => g.ID).Select(x => x.Key).ToArray();
-            foreach (var item in arra2)
+            var ids = this.AllMsgList.GroupBy(g => g.ID).Select(x => x.Key).ToArray();
+            foreach (var item in ids)
             {
                 if (string.IsNullOrWhiteSpace(item))
                 {
@@ -236,8 +236,8 @@ namespace MsgAnalysis.Pages
                 this.mnuID.Items.Add(cbox);
             }
             this.mnuDir.Items.Clear(); this.mnuDir.Foreground = Brushes.Black;
-            var arra3 = this.AllMsgList.GroupBy(g => g.Dir).Select(x => x.Key).ToArray();
-            foreach (var item in arra3)
+            var dirs = this.AllMsgList.GroupBy(g => g.Dir).Select(x => x.Key).ToArray();
+            foreach (var item in dirs)
             {
                 if (string.IsNullOrWhiteSpace(item))
                 {
@@ -535,7 +535,6 @@ namespace MsgAnalysis.Pages
             HwndSource hWndSource = PresentationSource.FromVisual(this) as HwndSource;
             if (hWndSource != null)
             {
-                IntPtr hwnd = hWndSource.Handle;
                 hWndSource.AddHook(WndProc);
             }
         }
@@ -639,28 +638,28 @@ namespace MsgAnalysis.Pages
                 else if (this.grdAllMsgList.SelectedItems.Count >= 3)
                 {
                     this.spnlSelItemsInfo.Visibility = System.Windows.Visibility.Visible;
-                    List<MsgInfo> ls13 = new List<MsgInfo>();
+                    List<MsgInfo> selected = new List<MsgInfo>();
                     foreach (object item in this.grdAllMsgList.SelectedItems)
                     {
-                        var a = item as MsgInfo;
-                        if (a != null) ls13.Add(a);
+                        var info = item as MsgInfo;
+                        if (info != null) selected.Add(info);
                     }
                     // Selected rows are sorted by time, then grouped by Name. Each group reports
                     // the gaps between its consecutive frames.
-                    ls13.Sort((x, y) =>
+                    selected.Sort((x, y) =>
                     {
                         return x.DoubleTime.CompareTo(y.DoubleTime);
                     });
 
-                    var arra = ls13.GroupBy(x => x.Name).ToDictionary(p => p.Key, p => p.ToArray());
-                    StringBuilder sb0 = new StringBuilder();
-                    foreach (var item in arra)
+                    var groups = selected.GroupBy(x => x.Name).ToDictionary(p => p.Key, p => p.ToArray());
+                    StringBuilder sb = new StringBuilder();
+                    foreach (var item in groups)
                     {
                         if (item.Value.Length == 1)
                         {
                             // A name with one frame has no gap, so it gets a marker instead of
                             // timings.
-                            sb0.Append(item.Key).Append("(仅一帧)").Append("\t");
+                            sb.Append(item.Key).Append("(仅一帧)").Append("\t");
                         }
                         else
                         {
@@ -698,19 +697,19 @@ namespace MsgAnalysis.Pages
                                 firstItem = nextItem;
                             }
 
-                            sb0.Append(item.Key);
+                            sb.Append(item.Key);
                             // The average is the total span divided by the number of gaps. For
                             // times 0.0, 0.1 and 0.3, this gives Avg 0.150, Min 0.100 and Max
                             // 0.200.
-                            sb0.Append("(Avg:")
+                            sb.Append("(Avg:")
                                 .Append(((item.Value.Last().DoubleTime - item.Value.First().DoubleTime) / (item.Value.Length - 1)).ToString("F3")).Append(", ");
-                            sb0.Append("Max:").Append(maxDeltaTime.ToString("F3")).Append(", ");
-                            sb0.Append("Min:").Append(minDeltaTime.ToString("F3"));
-                            sb0.Append(")")
+                            sb.Append("Max:").Append(maxDeltaTime.ToString("F3")).Append(", ");
+                            sb.Append("Min:").Append(minDeltaTime.ToString("F3"));
+                            sb.Append(")")
                                 .Append("\t");
                         }
                     }
-                    this.tbSelItemsInfo.Text = sb0.ToString();
+                    this.tbSelItemsInfo.Text = sb.ToString();
                 }
             }
             catch (Exception ex)
@@ -732,8 +731,8 @@ namespace MsgAnalysis.Pages
             {
                 // Each button's CommandParameter picks the action. Callers passing a null event
                 // argument rely on this using only the sender.
-                string tempValue = (sender as System.Windows.Controls.Button).CommandParameter.ToString();
-                switch (tempValue)
+                string command = (sender as System.Windows.Controls.Button).CommandParameter.ToString();
+                switch (command)
                 {
                     // "FileMsg" is the button shown in file mode and switches to live mode.
                     // "RealMsg" does the reverse. Both discard filter menus, selections and search
@@ -805,15 +804,15 @@ namespace MsgAnalysis.Pages
                     case "Copy":
                         {
                             var arr = this.CurrentMsgGrid.SelectedItems;
-                            StringBuilder temp = new StringBuilder();
+                            StringBuilder sb = new StringBuilder();
                             foreach (var item in arr)
                             {
-                                var ss = item as MsgInfo;
-                                if (ss == null) continue;
+                                var info = item as MsgInfo;
+                                if (info == null) continue;
 
-                                temp.Append(ss.ToString()).Append("\r\n");
+                                sb.Append(info.ToString()).Append("\r\n");
                             }
-                            System.Windows.Clipboard.SetText(temp.ToString(), System.Windows.TextDataFormat.UnicodeText);
+                            System.Windows.Clipboard.SetText(sb.ToString(), System.Windows.TextDataFormat.UnicodeText);
 
                             this.txtSerach.Focus();
                             break;
@@ -914,16 +913,12 @@ namespace MsgAnalysis.Pages
                     return false;
                 }
                 sr = new StreamReader(ascfile, System.Text.Encoding.Default);
-                FileInfo fi = new FileInfo(ascfile);
-                long fileLength = fi.Length;
-                int filePos = 0;
                 int currentRow = 0;
                 string lineInfo = null;
                 MsgInfo currentItem = new MsgInfo();
                 while ((lineInfo = sr.ReadLine()) != null)
                 {
                     bool isIn = false;
-                    filePos += lineInfo.Length;
                     lineInfo = lineInfo.Trim();
                     string[] ss = System.Text.RegularExpressions.Regex.Split(lineInfo, "\\s+");
                     // This format needs only the "base hex timestamps absolute" line as its first
@@ -985,16 +980,12 @@ namespace MsgAnalysis.Pages
                     return false;
                 }
                 sr = new StreamReader(ascfile, System.Text.Encoding.Default);
-                FileInfo fi = new FileInfo(ascfile);
-                long fileLength = fi.Length;
-                int filePos = 0;
                 int currentRow = 0;
                 string lineInfo = null;
                 MsgInfo currentItem = new MsgInfo();
                 while ((lineInfo = sr.ReadLine()) != null)
                 {
                     bool isIn = false;
-                    filePos += lineInfo.Length;
                     lineInfo = lineInfo.Trim();
                     string[] ss = System.Text.RegularExpressions.Regex.Split(lineInfo, "\\s+");
                     // The first three lines must be "date …", "base hex timestamps absolute" and
@@ -1074,16 +1065,12 @@ namespace MsgAnalysis.Pages
                     return false;
                 }
                 sr = new StreamReader(ascfile, System.Text.Encoding.Default);
-                FileInfo fi = new FileInfo(ascfile);
-                long fileLength = fi.Length;
-                int filePos = 0;
                 int currentRow = 0;
                 string lineInfo = null;
                 MsgInfo currentItem = new MsgInfo();
                 while ((lineInfo = sr.ReadLine()) != null)
                 {
                     bool isIn = false;
-                    filePos += lineInfo.Length;
                     lineInfo = lineInfo.Trim();
                     string[] ss = System.Text.RegularExpressions.Regex.Split(lineInfo, "\\s+");
                     // CANoe and the three-line format both start with "date". They differ on the
@@ -1179,21 +1166,21 @@ namespace MsgAnalysis.Pages
 
         public void ExportData()
         {
-            SaveFileDialog opf = new SaveFileDialog();
-            opf.Filter = "csv File(*.csv)|*.csv|*.xlsx|*.xlsx";
-            opf.RestoreDirectory = true;
+            SaveFileDialog sfd = new SaveFileDialog();
+            sfd.Filter = "csv File(*.csv)|*.csv|*.xlsx|*.xlsx";
+            sfd.RestoreDirectory = true;
             // The suggested name is the loaded file's name without its extension.
-            opf.FileName = System.IO.Path.GetFileNameWithoutExtension(this.AscFilePath);
-            bool? ret = opf.ShowDialog();
+            sfd.FileName = System.IO.Path.GetFileNameWithoutExtension(this.AscFilePath);
+            bool? ret = sfd.ShowDialog();
             if (ret == true)
             {
                 // FilterIndex counts from 1, in the order of the Filter string: 1 is CSV and 2 is
                 // xlsx.
-                if (opf.FilterIndex == 1)//csv
+                if (sfd.FilterIndex == 1)//csv
                 {
                     try
                     {
-                        FileStream fs = new FileStream(opf.FileName, FileMode.Create, FileAccess.Write, FileShare.ReadWrite);
+                        FileStream fs = new FileStream(sfd.FileName, FileMode.Create, FileAccess.Write, FileShare.ReadWrite);
                         
                         StreamWriter sw = new StreamWriter(fs, System.Text.Encoding.UTF8);
                         foreach (var item in this.CurrentMsgList)
@@ -1229,12 +1216,12 @@ namespace MsgAnalysis.Pages
                     }
 
                 }
-                else if (opf.FilterIndex == 2)//xlsx
+                else if (sfd.FilterIndex == 2)//xlsx
                 {
                     try
                     {
-                        string path = opf.FileName;
-                        int a = 0;
+                        string path = sfd.FileName;
+                        int rowIndex = 0;
                         XSSFWorkbook workbook = new XSSFWorkbook();
                         ISheet table = workbook.CreateSheet("sheet1");
                         IRow rowTitle = table.CreateRow(0);
@@ -1273,9 +1260,9 @@ namespace MsgAnalysis.Pages
                         foreach (var item in this.CurrentMsgList)
                         {
                             if (item.Parent != null) continue;
-                            // Row 0 holds the headers, and a counts only exported rows, so skipped
+                            // Row 0 holds the headers, and rowIndex counts only exported rows, so skipped
                             // child rows leave no gaps.
-                            IRow rowTemp = table.CreateRow(a + 1);
+                            IRow rowTemp = table.CreateRow(rowIndex + 1);
                             rowTemp.CreateCell(0).SetCellValue(item.Time);
                             rowTemp.CreateCell(1).SetCellValue(item.Name);
                             rowTemp.CreateCell(2).SetCellValue(item.Chn);
@@ -1318,7 +1305,7 @@ namespace MsgAnalysis.Pages
                                 rowTemp.Cells[9].CellStyle = CellStyle2;
                                 rowTemp.Cells[10].CellStyle = CellStyle2;
                             }
-                            a++;
+                            rowIndex++;
                         }
 
                         using (FileStream fileFS = File.Create(path))
