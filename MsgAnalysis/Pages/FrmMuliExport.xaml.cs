@@ -89,7 +89,7 @@ namespace MsgAnalysis.Pages
                 {
                     bool valid = false;
                     line = line.Trim();
-                    var arrayItem = Regex.Split(line, @"\s+"); ;
+                    var arrayItem = Regex.Split(line, @"\s+");
                     if (index == 0)//////第1行 date
                     {
                         // Header lines 0 to 3 must match in order; the first mismatch stops
@@ -198,7 +198,7 @@ namespace MsgAnalysis.Pages
                 {
                     bool valid = false;
                     line = line.Trim();
-                    var arrayItem = Regex.Split(line, @"\s+"); ;
+                    var arrayItem = Regex.Split(line, @"\s+");
                     if (index == 0)//////第1行 base hex timestamps absolute
                     {
                         if (arrayItem.Length >= 4 && arrayItem[0] == "base" && arrayItem[1] == "hex" && arrayItem[2] == "timestamps" && arrayItem[3] == "absolute")
@@ -263,7 +263,7 @@ namespace MsgAnalysis.Pages
                 {
                     bool valid = false;
                     line = line.Trim();
-                    var arrayItem = Regex.Split(line, @"\s+"); ;
+                    var arrayItem = Regex.Split(line, @"\s+");
                     if (index == 0)//////第1行 date
                     {
                         if (arrayItem.Length >= 3 && arrayItem[0] == "date")

@@ -415,7 +415,7 @@ namespace MsgAnalysis.Pages
             this.tmrReadData.Start();
 
             this.tmrScoll.Interval = 90;
-            this.tmrScoll.Tick += TmrScoll_Tick; ;
+            this.tmrScoll.Tick += TmrScoll_Tick;
             this.tmrScoll.Start();
 
             this.mnuKind.SubmenuClosed += this.Mnu_SubmenuClosed;

@@ -730,10 +730,9 @@ namespace PrivaRel.GB2015p20221219
         {
             try
             {
-                // Spaces are stripped so a spaced multi-byte dump parses as one number. The int
-                // cast after HexToInt can wrap for counters too large for int.
+                // Spaces are stripped so a spaced multi-byte dump parses as one number.
                 hex = hex.Replace(" ", "");
-                int ret = (int)ExtFun.HexToInt(hex);
+                int ret = ExtFun.HexToInt(hex);
                 return ret.ToString();
             }
             catch
@@ -754,7 +753,7 @@ namespace PrivaRel.GB2015p20221219
                 // Same parsing as the GUN2 timer. The two timers differ only in which field the
                 // caller passes in.
                 hex = hex.Replace(" ", "");
-                int ret = (int)ExtFun.HexToInt(hex);
+                int ret = ExtFun.HexToInt(hex);
                 return ret.ToString();
             }
             catch
@@ -1639,9 +1638,9 @@ namespace PrivaRel.GB2015p20221219
         {
             try
             {
-                // Same space-stripping and int cast as the other cumulative timers.
+                // Same space-stripping as the other cumulative timers.
                 hex = hex.Replace(" ", "");
-                int ret = (int)ExtFun.HexToInt(hex);
+                int ret = ExtFun.HexToInt(hex);
                 return ret.ToString();
             }
             catch

@@ -942,7 +942,7 @@ namespace PrivaRel.GB2015p20230602
                 // The count is divided by 10 and shown with two decimals, so "0064" = 100 gives
                 // "10.00".
                 float tempF = (Convert.ToInt32(hex, 16)) / 10.0f;
-                return tempF.ToString("F2"); ;
+                return tempF.ToString("F2");
             }
             catch
             {

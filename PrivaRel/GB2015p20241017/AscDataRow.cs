@@ -25,7 +25,6 @@ namespace PrivaRel.GB2015p20241017
         public string AscLine;
         private AscDataRow()
         {
-            ;
         }
         /// <summary>
         /// Accepts either the extended format with Length, BitCount and ID trailers or the shorter
